@@ -50,7 +50,7 @@ internal partial class Module1
 	[ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
 	[SecurityCritical]
 	[SuppressUnmanagedCodeSecurity]
-	public static extern unsafe void* DecodePointer(void* Ptr);
+	public static unsafe partial void* DecodePointer(void* Ptr);
 
 	[DllImport("MSVCR100.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "_encoded_null")]
 	[ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
@@ -62,7 +62,7 @@ internal partial class Module1
 	[ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
 	[SecurityCritical]
 	[SuppressUnmanagedCodeSecurity]
-	public static extern unsafe void* EncodePointer(void* Ptr);
+	public static unsafe partial void* EncodePointer(void* Ptr);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true, EntryPoint = "")]
@@ -72,7 +72,7 @@ internal partial class Module1
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
-	internal unsafe static extern void* @new(uint p0);
+	internal unsafe static partial void* @new(uint p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("", CallingConvention = CallingConvention.StdCall, SetLastError = true, EntryPoint = "")]
@@ -102,12 +102,12 @@ internal partial class Module1
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("", CallingConvention = CallingConvention.StdCall, SetLastError = true, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
-	internal unsafe static extern void SysFreeString(char* p0);
+	internal unsafe static partial void SysFreeString(char* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("", CallingConvention = CallingConvention.StdCall, SetLastError = true, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
-	internal unsafe static extern uint SysStringByteLen(char* p0);
+	internal unsafe static partial uint SysStringByteLen(char* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("", CallingConvention = CallingConvention.StdCall, SetLastError = true, EntryPoint = "")]
@@ -117,11 +117,11 @@ internal partial class Module1
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("", CallingConvention = CallingConvention.StdCall, SetLastError = true, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern void AfxThrowOleException(int p0);
+	internal static partial void AfxThrowOleException(int p0);
 
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern void _com_issue_error(int p0);
+	internal static partial void _com_issue_error(int p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true, EntryPoint = "")]
@@ -131,7 +131,7 @@ internal partial class Module1
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
-	internal unsafe static extern void delete(void* p0);
+	internal unsafe static partial void delete(void* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true, EntryPoint = "")]
@@ -141,17 +141,17 @@ internal partial class Module1
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
-	internal unsafe static extern void amp(void* p0);
+	internal unsafe static partial void amp(void* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("", CallingConvention = CallingConvention.StdCall, SetLastError = true, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern void AfxThrowMemoryException();
+	internal static partial void AfxThrowMemoryException();
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("", CallingConvention = CallingConvention.StdCall, SetLastError = true, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
-	internal unsafe static extern char* SysAllocStringByteLen(sbyte* p0, uint p1);
+	internal unsafe static partial char* SysAllocStringByteLen(sbyte* p0, uint p1);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true, EntryPoint = "")]
@@ -166,12 +166,12 @@ internal partial class Module1
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("", CallingConvention = CallingConvention.StdCall, SetLastError = true, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
-	internal unsafe static extern int InterlockedDecrement(int* p0);
+	internal unsafe static partial int InterlockedDecrement(int* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("", CallingConvention = CallingConvention.StdCall, SetLastError = true, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
-	internal unsafe static extern int InterlockedIncrement(int* p0);
+	internal unsafe static partial int InterlockedIncrement(int* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true, EntryPoint = "")]
@@ -181,7 +181,7 @@ internal partial class Module1
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
-	internal unsafe static extern void* memmove(void* p0, void* p1, uint p2);
+	internal unsafe static partial void* memmove(void* p0, void* p1, uint p2);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true, EntryPoint = "")]
@@ -206,7 +206,7 @@ internal partial class Module1
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("", CallingConvention = CallingConvention.StdCall, SetLastError = true, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
-	internal unsafe static extern uint SysStringLen(char* p0);
+	internal unsafe static partial uint SysStringLen(char* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true, EntryPoint = "")]
@@ -231,17 +231,17 @@ internal partial class Module1
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
-	internal unsafe static extern char* amx(ATL.am* p0);
+	internal unsafe static partial char* amx(ATL.am* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
-	internal unsafe static extern int amy(ATL.am* p0);
+	internal unsafe static partial int amy(ATL.am* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
-	internal unsafe static extern ATL.al* amo(ATL.al* p0, ATL.al* p1);
+	internal unsafe static partial ATL.al* amo(ATL.al* p0, ATL.al* p1);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true, EntryPoint = "")]
@@ -256,7 +256,7 @@ internal partial class Module1
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
-	internal unsafe static extern void amz(ATL.al* p0);
+	internal unsafe static partial void amz(ATL.al* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true, EntryPoint = "")]
@@ -302,7 +302,7 @@ internal partial class Module1
 	[DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
 	[return: MarshalAs(UnmanagedType.U2)]
-	internal unsafe static extern char anh(ATL.am* p0, int p1);
+	internal unsafe static partial char anh(ATL.am* p0, int p1);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true, EntryPoint = "")]
@@ -345,11 +345,11 @@ internal partial class Module1
 
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal unsafe static extern sbyte* ano(char* p0);
+	internal unsafe static partial sbyte* ano(char* p0);
 
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal unsafe static extern char* anp(sbyte* p0);
+	internal unsafe static partial char* anp(sbyte* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true, EntryPoint = "")]
@@ -492,7 +492,7 @@ internal partial class Module1
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
-	internal unsafe static extern int aop(DSCAbstractManagedFile* p0);
+	internal unsafe static partial int aop(DSCAbstractManagedFile* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true, EntryPoint = "")]
@@ -503,12 +503,12 @@ internal partial class Module1
 	[DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static extern bool aor(ATL.am* p0);
+	internal unsafe static partial bool aor(ATL.am* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("", CallingConvention = CallingConvention.StdCall, SetLastError = true, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
-	internal unsafe static extern CWnd* aot(HWND__* p0);
+	internal unsafe static partial CWnd* aot(HWND__* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true, EntryPoint = "")]
@@ -528,32 +528,32 @@ internal partial class Module1
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("", CallingConvention = CallingConvention.StdCall, SetLastError = true, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
-	internal unsafe static extern CRuntimeClass* aox();
+	internal unsafe static partial CRuntimeClass* aox();
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
-	internal unsafe static extern CDocument* aoy(CDocument* p0);
+	internal unsafe static partial CDocument* aoy(CDocument* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
-	internal unsafe static extern void aoz(CDocument* p0, char* p1);
+	internal unsafe static partial void aoz(CDocument* p0, char* p1);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
-	internal unsafe static extern void apa(CDocument* p0, char* p1, int p2);
+	internal unsafe static partial void apa(CDocument* p0, char* p1, int p2);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
-	internal unsafe static extern int apb(CDocument* p0, char* p1);
+	internal unsafe static partial int apb(CDocument* p0, char* p1);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
-	internal unsafe static extern int apc(CDocument* p0);
+	internal unsafe static partial int apc(CDocument* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true, EntryPoint = "")]
@@ -563,17 +563,17 @@ internal partial class Module1
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("", CallingConvention = CallingConvention.StdCall, SetLastError = true, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern void AfxTryCleanup();
+	internal static partial void AfxTryCleanup();
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("", CallingConvention = CallingConvention.StdCall, SetLastError = true, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
-	internal unsafe static extern HWND__* GetParent(HWND__* p0);
+	internal unsafe static partial HWND__* GetParent(HWND__* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("", CallingConvention = CallingConvention.StdCall, SetLastError = true, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
-	internal unsafe static extern AFX_MODULE_STATE* AfxGetModuleState();
+	internal unsafe static partial AFX_MODULE_STATE* AfxGetModuleState();
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("", CallingConvention = CallingConvention.StdCall, SetLastError = true, EntryPoint = "")]
@@ -588,12 +588,12 @@ internal partial class Module1
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
-	internal unsafe static extern void apg(DSCAbstractManagedFileContainer* p0, int p1);
+	internal unsafe static partial void apg(DSCAbstractManagedFileContainer* p0, int p1);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
-	internal unsafe static extern void aph(DSCAbstractManagedFileContainer* p0);
+	internal unsafe static partial void aph(DSCAbstractManagedFileContainer* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true, EntryPoint = "")]
@@ -619,7 +619,7 @@ internal partial class Module1
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("", CallingConvention = CallingConvention.StdCall, SetLastError = true, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
-	internal unsafe static extern uint GetFileAttributesW(char* p0);
+	internal unsafe static partial uint GetFileAttributesW(char* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("", CallingConvention = CallingConvention.StdCall, SetLastError = true, EntryPoint = "")]
@@ -644,7 +644,7 @@ internal partial class Module1
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("", CallingConvention = CallingConvention.StdCall, SetLastError = true, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
-	internal unsafe static extern char* SysAllocString(char* p0);
+	internal unsafe static partial char* SysAllocString(char* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true, EntryPoint = "")]
@@ -684,7 +684,7 @@ internal partial class Module1
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
-	internal unsafe static extern int apt(ATL.al* p0, char* p1);
+	internal unsafe static partial int apt(ATL.al* p0, char* p1);
 
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
@@ -698,7 +698,7 @@ internal partial class Module1
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("", CallingConvention = CallingConvention.StdCall, SetLastError = true, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
-	internal unsafe static extern int SendMessageW(HWND__* p0, uint p1, uint p2, int p3);
+	internal unsafe static partial int SendMessageW(HWND__* p0, uint p1, uint p2, int p3);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true, EntryPoint = "")]
@@ -713,7 +713,7 @@ internal partial class Module1
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
-	internal unsafe static extern int apx(CWnd* p0);
+	internal unsafe static partial int apx(CWnd* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("", CallingConvention = CallingConvention.StdCall, SetLastError = true, EntryPoint = "")]
@@ -733,12 +733,12 @@ internal partial class Module1
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("", CallingConvention = CallingConvention.StdCall, SetLastError = true, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
-	internal unsafe static extern CRuntimeClass* apz();
+	internal unsafe static partial CRuntimeClass* apz();
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
-	internal unsafe static extern CView* aqa(CView* p0);
+	internal unsafe static partial CView* aqa(CView* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true, EntryPoint = "")]
@@ -768,25 +768,25 @@ internal partial class Module1
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("", CallingConvention = CallingConvention.StdCall, SetLastError = true, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
-	internal unsafe static extern int MoveWindow(HWND__* p0, int p1, int p2, int p3, int p4, int p5);
+	internal unsafe static partial int MoveWindow(HWND__* p0, int p1, int p2, int p3, int p4, int p5);
 
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal unsafe static extern int InternalDllMain(HINSTANCE__* p0, uint p1, void* p2);
+	internal unsafe static partial int InternalDllMain(HINSTANCE__* p0, uint p1, void* p2);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("", CallingConvention = CallingConvention.StdCall, SetLastError = true, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern int AfxIsModuleDll();
+	internal static partial int AfxIsModuleDll();
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("", CallingConvention = CallingConvention.StdCall, SetLastError = true, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
-	internal unsafe static extern HINSTANCE__* AfxGetInstanceHandleHelper();
+	internal unsafe static partial HINSTANCE__* AfxGetInstanceHandleHelper();
 
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal unsafe static extern int RawDllMain(HINSTANCE__* p0, uint p1, void* p2);
+	internal unsafe static partial int RawDllMain(HINSTANCE__* p0, uint p1, void* p2);
 
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
@@ -809,7 +809,7 @@ internal partial class Module1
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
-	internal unsafe static extern void _cexit();
+	internal unsafe static partial void _cexit();
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true, EntryPoint = "")]
@@ -2313,14 +2313,13 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// Wraps the native COM pointer as a managed runtime callable wrapper of the navigator item
-	/// interface. The native pointer must be a live COM object.
+	/// Returns the managed navigator item behind the native COM pointer that the host handed in.
+	/// The native pointer must be a live COM object.
 	/// </summary>
 	internal unsafe static dSPACE.ProjectExperimentInternalLib5.IDSNavigatorItem ToManagedItem(DSCSignalEditorHelper* o, ProjectExperimentInternalLib5.IDSNavigatorItem* nativeItem)
 	{
 		System.IntPtr iUnknown = new System.IntPtr(nativeItem);
-		System.Type typeFromHandle = typeof(dSPACE.ProjectExperimentInternalLib5.IDSNavigatorItem);
-		return (dSPACE.ProjectExperimentInternalLib5.IDSNavigatorItem)System.Runtime.InteropServices.Marshal.GetTypedObjectForIUnknown(iUnknown, typeFromHandle);
+		return (dSPACE.ProjectExperimentInternalLib5.IDSNavigatorItem)System.Runtime.InteropServices.Marshal.GetObjectForIUnknown(iUnknown);
 	}
 
 	internal unsafe static void SaveElementItem(DSCSignalEditorHelper* o, dSPACE.ProjectExperimentInternalLib5.IDSNavigatorItem item)
@@ -3024,21 +3023,20 @@ internal partial class Module1
 			{
 				delegate*<void>* begin = (delegate*<void>*)DecodePointer(*__ponexitbegin_e);
 				delegate*<void>* end = (delegate*<void>*)DecodePointer(*__ponexitend_e);
-				// usedBytes is the span already filled. Each entry is a 4-byte pointer, so
-				// usedBytes >> 2 is the number of registered entries.
+				// usedBytes is the span already filled. Each entry is a function pointer, so
+				// usedBytes / sizeof(delegate*<void>) is the number of registered entries.
 				int usedBytes = (int)((nint)end - (nint)begin);
 				// The list grows only when it is full. For example, with a size of 32 and 32
 				// entries used, 31 < 32 is true and the list grows. With 31 entries used, 31 < 31
 				// is false and the new entry goes into the free slot.
-				if (*__pexit_list_size - 1 < (uint)usedBytes >> 2)
+				if (*__pexit_list_size - 1 < (uint)usedBytes / (uint)sizeof(delegate*<void>))
 				{
 					try
 					{
-						// The list grows by its current byte size, capped at 2048 bytes. For
-						// example, 32 entries are 128 bytes, so the block becomes 256 bytes. At
-						// 1024 entries (4096 bytes) it grows by only 2048 bytes.
-						uint currentBytes = *__pexit_list_size * 4;
-						uint growBytes = ((currentBytes >= 2048) ? 2048u : currentBytes);
+						// The list grows by its current byte size, capped at 512 entries. For
+						// example, 32 entries double to 64. At 1024 entries it grows by only 512.
+						uint currentBytes = *__pexit_list_size * (uint)sizeof(delegate*<void>);
+						uint growBytes = ((currentBytes >= 512 * sizeof(delegate*<void>)) ? 512u * (uint)sizeof(delegate*<void>) : currentBytes);
 						System.IntPtr newSize = new System.IntPtr((int)(currentBytes + growBytes));
 						System.IntPtr oldBlock = new System.IntPtr((void*)begin);
 						System.IntPtr newBlock = System.Runtime.InteropServices.Marshal.ReAllocHGlobal(oldBlock, newSize);
@@ -3057,7 +3055,7 @@ internal partial class Module1
 						// When the large growth fails, a second, smaller reallocation is tried. If
 						// that one also throws, the outer catch swallows it and the function
 						// returns -1 without registering func.
-						System.IntPtr smallerSize = new System.IntPtr((int)(*__pexit_list_size * 4 + 8));
+						System.IntPtr smallerSize = new System.IntPtr((int)((*__pexit_list_size + 4) * sizeof(delegate*<void>)));
 						System.IntPtr oldBlock = new System.IntPtr((void*)begin);
 						System.IntPtr newBlock = System.Runtime.InteropServices.Marshal.ReAllocHGlobal(oldBlock, smallerSize);
 						// Rebases end onto the new block by keeping its distance from the old
@@ -3068,8 +3066,8 @@ internal partial class Module1
 					}
 				}
 				*end = func;
-				// Advances past the stored slot, which is one 4-byte entry.
-				end = (delegate*<void>*)((nint)end + 4);
+				// Advances past the stored slot, which is one function pointer entry.
+				end = (delegate*<void>*)((nint)end + sizeof(delegate*<void>));
 				registered = func;
 				*__ponexitbegin_e = (delegate*<void>*)EncodePointer(begin);
 				*__ponexitend_e = (delegate*<void>*)EncodePointer(end);
@@ -3102,9 +3100,9 @@ internal partial class Module1
 		int result = 0;
 		if (InitializeLock() == expected)
 		{
-			// 128 bytes holds 32 four-byte entries, matching the initial size of 32. Both begin
-			// and end start at the same encoded pointer, meaning the list is empty.
-			System.IntPtr block = System.Runtime.InteropServices.Marshal.AllocHGlobal(128);
+			// The block holds 32 function pointer entries, matching the initial size of 32. Both
+			// begin and end start at the same encoded pointer, meaning the list is empty.
+			System.IntPtr block = System.Runtime.InteropServices.Marshal.AllocHGlobal(32 * sizeof(delegate*<void>));
 			xl = (delegate*<void>*)EncodePointer(block.ToPointer());
 			xm = xl;
 			xk = 32u;
@@ -3120,7 +3118,7 @@ internal partial class Module1
 		bool expected = true;
 		if (InitializeLock() == expected)
 		{
-			System.IntPtr block = System.Runtime.InteropServices.Marshal.AllocHGlobal(128);
+			System.IntPtr block = System.Runtime.InteropServices.Marshal.AllocHGlobal(32 * sizeof(delegate*<void>));
 			__onexitbegin_app_domain = (delegate*<void>*)EncodePointer(block.ToPointer());
 			__onexitend_app_domain = __onexitbegin_app_domain;
 			__exit_list_size_app_domain = 32u;
