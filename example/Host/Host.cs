@@ -163,7 +163,7 @@ internal static unsafe class Host
 			Controller.RaiseItemRenamed(item, new object[] { rest });
 			return Document(w[1]);
 		case "relocated":
-			Controller.RaiseItemRelocated(item, new object[] { rest });
+			Controller.RaiseItemRelocated(item, new object[] { rest.Length == 0 ? rest : Path.GetFullPath(rest) });
 			return Document(w[1]);
 		case "resize":
 			IntPtr view = Module1.editors[item].view;
