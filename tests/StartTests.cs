@@ -1,6 +1,10 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Reflection;
 using System.Runtime.CompilerServices;
+using dSPACE.SignalEditor.ControlDeskAdapter;
 using Xunit;
 
 public unsafe class StartTests
@@ -23,6 +27,27 @@ public unsafe class StartTests
 		Assert.Contains("RawDllMain 1", Module1.dllMainCalls);
 		Assert.Contains("InternalDllMain 1", Module1.dllMainCalls);
 		Assert.True(Module1.gp != null);
+		foreach (string notification in new[] { "ModifiedChanged", "SaveStateChanged", "CloseRequested", "OpenRequested", "PropertyChanged", "ItemRelocated", "ItemRenamed" })
+		{
+			Assert.NotNull(typeof(AdapterController).GetField(notification, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(AdapterController.Instance));
+		}
+	}
+
+	[Fact]
+	public void UnloadAtExitFreesTheWrapperAndHelperThenDetachesMfcNewestFirst()
+	{
+		DirectoryInfo output = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/'));
+		string host = Path.Combine(output.FullName, "../../../../example/Host/bin", output.Parent.Name, "net48/Host.exe");
+		ProcessStartInfo start = new ProcessStartInfo("mono", "\"" + host + "\"") { UseShellExecute = false, RedirectStandardInput = true, RedirectStandardOutput = true };
+		using (Process process = Process.Start(start))
+		{
+			process.StandardInput.WriteLine("message 1 info");
+			process.StandardInput.Close();
+			string lines = process.StandardOutput.ReadToEnd();
+			process.WaitForExit();
+			Assert.Contains("SignalEditor: shown info 1 ", lines);
+			Assert.Contains("unload: InternalDllMain 0, RawDllMain 0; helper freed, wrapper freed", lines);
+		}
 	}
 
 	private static void First()
