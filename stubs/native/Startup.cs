@@ -82,15 +82,19 @@ internal class ModuleUninitializer
 internal partial class Module1
 {
 	/// <summary>The per-domain initializers have run.</summary>
+	[FixedAddressValueType]
 	internal static bool xa;
 
 	/// <summary>The per-process initializers have run.</summary>
+	[FixedAddressValueType]
 	internal static bool xc;
 
 	/// <summary>The number of domains that have initialized the module.</summary>
+	[FixedAddressValueType]
 	internal static int xd;
 
 	/// <summary>This domain ran the native initialization.</summary>
+	[FixedAddressValueType]
 	internal static bool xg;
 
 	[FixedAddressValueType]
@@ -102,10 +106,13 @@ internal partial class Module1
 	[FixedAddressValueType]
 	internal static unsafe delegate*<void>* xm;
 
+	[FixedAddressValueType]
 	internal static __enative_startup_state __native_startup_state;
 
+	[FixedAddressValueType]
 	internal static uint __native_dllmain_reason = uint.MaxValue;
 
+	[FixedAddressValueType]
 	internal static uint __native_vcclrit_reason = uint.MaxValue;
 
 	/// <summary>Registers func on the process exit list.</summary>
