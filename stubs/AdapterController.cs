@@ -91,9 +91,13 @@ namespace dSPACE.SignalEditor.ControlDeskAdapter
 			}
 		}
 
-		/// <summary>Copies each existing .stz file into the parent's folder as a new set item.</summary>
+		/// <summary>Copies each existing .stz file into the parent's folder as a new set item; false, copying nothing, when the parent is no folder.</summary>
 		public bool ImportElementItems(IDSNavigatorItem parent, string[] files, bool select)
 		{
+			if (!Directory.Exists(parent.FilePath))
+			{
+				return false;
+			}
 			bool all = true;
 			foreach (string file in files)
 			{
@@ -141,8 +145,13 @@ namespace dSPACE.SignalEditor.ControlDeskAdapter
 			return true;
 		}
 
+		/// <summary>Null when the parent is no folder.</summary>
 		public IDSNavigatorItem NewElementItem(IDSNavigatorItem parent)
 		{
+			if (!Directory.Exists(parent.FilePath))
+			{
+				return null;
+			}
 			string path = FreePath(parent.FilePath, "SignalSet");
 			string name = Path.GetFileNameWithoutExtension(path);
 			new SignalElement(path, name, new List<string>(), null, false).Write();

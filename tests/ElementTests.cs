@@ -117,6 +117,18 @@ public unsafe class ElementTests
 	}
 
 	[Fact]
+	public void NewAndImportRefuseAParentThatIsNoFolder()
+	{
+		Item set = Elements.Write(38, "NotAFolder", "speed");
+		Assert.Equal(1, Module1.NewElement(null, Elements.Pointer(set)));
+		Item first = Elements.Write(38, "RefusedFirst", "speed");
+		Item second = Elements.Write(38, "RefusedSecond", "torque");
+		Assert.Equal(-2147467259, Import(set, "\"" + first.FilePath + "\" \"" + second.FilePath + "\"", "Open"));
+		Assert.Empty(set.Children);
+		Assert.DoesNotContain(set, Controller.OpenItems);
+	}
+
+	[Fact]
 	public void CancelledImportFails()
 	{
 		Item folder = new Item(1, "Folder", Elements.Folder());
