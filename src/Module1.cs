@@ -3055,6 +3055,7 @@ internal partial class Module1
 						// When the large growth fails, a second, smaller reallocation is tried. If
 						// that one also throws, the outer catch swallows it and the function
 						// returns -1 without registering func.
+						// The block grows by 4 entries, the same 4 that the size counts below.
 						System.IntPtr smallerSize = new System.IntPtr((int)((*__pexit_list_size + 4) * sizeof(delegate*<void>)));
 						System.IntPtr oldBlock = new System.IntPtr((void*)begin);
 						System.IntPtr newBlock = System.Runtime.InteropServices.Marshal.ReAllocHGlobal(oldBlock, smallerSize);
