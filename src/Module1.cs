@@ -67,7 +67,7 @@ internal partial class Module1
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
-	internal unsafe static extern ATL.al* amo(ATL.al* p0);
+	internal unsafe static extern ATL.CStringT* StringConstruct(ATL.CStringT* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true, EntryPoint = "")]
@@ -231,93 +231,93 @@ internal partial class Module1
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
-	internal unsafe static partial char* amx(ATL.am* p0);
+	internal unsafe static partial char* StringGetString(ATL.CSimpleStringT* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
-	internal unsafe static partial int amy(ATL.am* p0);
+	internal unsafe static partial int StringGetLength(ATL.CSimpleStringT* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
-	internal unsafe static partial ATL.al* amo(ATL.al* p0, ATL.al* p1);
+	internal unsafe static partial ATL.CStringT* StringConstruct(ATL.CStringT* p0, ATL.CStringT* p1);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
-	internal unsafe static extern ATL.al* amo(ATL.al* p0, char* p1);
+	internal unsafe static extern ATL.CStringT* StringConstruct(ATL.CStringT* p0, char* p1);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
-	internal unsafe static extern ATL.al* amo(ATL.al* p0, sbyte* p1);
+	internal unsafe static extern ATL.CStringT* StringConstruct(ATL.CStringT* p0, sbyte* p1);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
-	internal unsafe static partial void amz(ATL.al* p0);
+	internal unsafe static partial void StringDestruct(ATL.CStringT* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
-	internal unsafe static extern ATL.al* ana(ATL.al* p0, ATL.al* p1);
+	internal unsafe static extern ATL.CStringT* ana(ATL.CStringT* p0, ATL.CStringT* p1);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
-	internal unsafe static extern ATL.al* anb(ATL.al* p0, [MarshalAs(UnmanagedType.U2)] char p1);
+	internal unsafe static extern ATL.CStringT* anb(ATL.CStringT* p0, [MarshalAs(UnmanagedType.U2)] char p1);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
-	internal unsafe static extern int anc(ATL.al* p0, char* p1);
+	internal unsafe static extern int anc(ATL.CStringT* p0, char* p1);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
-	internal unsafe static extern int ane(ATL.al* p0, uint p1);
+	internal unsafe static extern int ane(ATL.CStringT* p0, uint p1);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
-	internal unsafe static extern ATL.al* anb(ATL.al* p0, ATL.am* p1);
+	internal unsafe static extern ATL.CStringT* anb(ATL.CStringT* p0, ATL.CSimpleStringT* p1);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
-	internal unsafe static extern ATL.al* anb(ATL.al* p0, char* p1);
+	internal unsafe static extern ATL.CStringT* anb(ATL.CStringT* p0, char* p1);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
-	internal unsafe static extern ATL.al* anf(ATL.al* p0, ATL.al* p1, int p2);
+	internal unsafe static extern ATL.CStringT* anf(ATL.CStringT* p0, ATL.CStringT* p1, int p2);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
-	internal unsafe static extern ATL.al* ang(ATL.al* p0, ATL.al* p1, int p2);
+	internal unsafe static extern ATL.CStringT* ang(ATL.CStringT* p0, ATL.CStringT* p1, int p2);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
 	[return: MarshalAs(UnmanagedType.U2)]
-	internal unsafe static partial char anh(ATL.am* p0, int p1);
+	internal unsafe static partial char StringGetAt(ATL.CSimpleStringT* p0, int p1);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
-	internal unsafe static extern void ani(ATL.am* p0, char* p1, int p2, char* p3, int p4);
+	internal unsafe static extern void ani(ATL.CSimpleStringT* p0, char* p1, int p2, char* p3, int p4);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
-	internal unsafe static extern ATL.al* amo(ATL.al* p0, ATL.IAtlStringMgr* p1);
+	internal unsafe static extern ATL.CStringT* StringConstruct(ATL.CStringT* p0, ATL.IAtlStringMgr* p1);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
-	internal unsafe static extern ATL.IAtlStringMgr* anj(ATL.al* p0);
+	internal unsafe static extern ATL.IAtlStringMgr* anj(ATL.CStringT* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("", CallingConvention = CallingConvention.StdCall, SetLastError = true, EntryPoint = "")]
@@ -360,7 +360,7 @@ internal partial class Module1
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
-	internal unsafe static extern dg* anr(DSCDocumentManager* p0, ATL.al* p1);
+	internal unsafe static extern dg* anr(DSCDocumentManager* p0, ATL.CStringT* p1);
 
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
@@ -393,7 +393,7 @@ internal partial class Module1
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
-	internal unsafe static extern void any(DSCSingleLineEditDialog* p0, ATL.al* p1);
+	internal unsafe static extern void any(DSCSingleLineEditDialog* p0, ATL.CStringT* p1);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true, EntryPoint = "")]
@@ -403,17 +403,17 @@ internal partial class Module1
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
-	internal unsafe static extern ATL.al* aoa(DSCSingleLineEditDialog* p0, ATL.al* p1);
+	internal unsafe static extern ATL.CStringT* aoa(DSCSingleLineEditDialog* p0, ATL.CStringT* p1);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
-	internal unsafe static extern void aob(DSCSingleLineEditDialog* p0, ATL.al* p1);
+	internal unsafe static extern void aob(DSCSingleLineEditDialog* p0, ATL.CStringT* p1);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
-	internal unsafe static extern void aoc(DSCSingleLineEditDialog* p0, ATL.al* p1);
+	internal unsafe static extern void aoc(DSCSingleLineEditDialog* p0, ATL.CStringT* p1);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true, EntryPoint = "")]
@@ -442,17 +442,17 @@ internal partial class Module1
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
-	internal unsafe static extern ATL.al* aog(CFileFind* p0, ATL.al* p1);
+	internal unsafe static extern ATL.CStringT* aog(CFileFind* p0, ATL.CStringT* p1);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
-	internal unsafe static extern ATL.al* aoh(CFileFind* p0, ATL.al* p1);
+	internal unsafe static extern ATL.CStringT* aoh(CFileFind* p0, ATL.CStringT* p1);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
-	internal unsafe static extern ATL.al* aoi(CFileFind* p0, ATL.al* p1);
+	internal unsafe static extern ATL.CStringT* aoi(CFileFind* p0, ATL.CStringT* p1);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true, EntryPoint = "")]
@@ -477,12 +477,12 @@ internal partial class Module1
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
-	internal unsafe static extern ATL.al* aom(ATL.al* p0, ATL.al* p1);
+	internal unsafe static extern ATL.CStringT* aom(ATL.CStringT* p0, ATL.CStringT* p1);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
-	internal unsafe static extern ATL.al* aon(ATL.al* p0, ATL.al* p1);
+	internal unsafe static extern ATL.CStringT* aon(ATL.CStringT* p0, ATL.CStringT* p1);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true, EntryPoint = "")]
@@ -497,13 +497,13 @@ internal partial class Module1
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
-	internal unsafe static extern void aoq(ATL.am* p0, int p1);
+	internal unsafe static extern void aoq(ATL.CSimpleStringT* p0, int p1);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static partial bool aor(ATL.am* p0);
+	internal unsafe static partial bool StringIsEmpty(ATL.CSimpleStringT* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("", CallingConvention = CallingConvention.StdCall, SetLastError = true, EntryPoint = "")]
@@ -599,7 +599,7 @@ internal partial class Module1
 	[DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static extern bool api(DSCAbstractManagedFileContainer* p0, ATL.al* p1, uint p2, uint p3, int p4, uint* p5);
+	internal unsafe static extern bool api(DSCAbstractManagedFileContainer* p0, ATL.CStringT* p1, uint p2, uint p3, int p4, uint* p5);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true, EntryPoint = "")]
@@ -649,42 +649,42 @@ internal partial class Module1
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
-	internal unsafe static extern void apo(ATL.am* p0, char* p1);
+	internal unsafe static extern void apo(ATL.CSimpleStringT* p0, char* p1);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
-	internal unsafe static extern void apo(ATL.am* p0, ATL.am* p1);
+	internal unsafe static extern void apo(ATL.CSimpleStringT* p0, ATL.CSimpleStringT* p1);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
-	internal unsafe static extern ATL.al* ana(ATL.al* p0, char* p1);
+	internal unsafe static extern ATL.CStringT* ana(ATL.CStringT* p0, char* p1);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
-	internal unsafe static extern int app(ATL.al* p0, char* p1);
+	internal unsafe static extern int app(ATL.CStringT* p0, char* p1);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
-	internal unsafe static extern int apq(ATL.al* p0, int p1, int p2);
+	internal unsafe static extern int apq(ATL.CStringT* p0, int p1, int p2);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
-	internal unsafe static extern ATL.am* apr(ATL.am* p0, ATL.IAtlStringMgr* p1);
+	internal unsafe static extern ATL.CSimpleStringT* apr(ATL.CSimpleStringT* p0, ATL.IAtlStringMgr* p1);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
-	internal unsafe static extern void aps(ATL.am* p0);
+	internal unsafe static extern void aps(ATL.CSimpleStringT* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
-	internal unsafe static partial int apt(ATL.al* p0, char* p1);
+	internal unsafe static partial int StringCompare(ATL.CStringT* p0, char* p1);
 
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
@@ -1630,11 +1630,11 @@ internal partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool StringNotEqualChar(ATL.al* str1, [MarshalAs(UnmanagedType.U2)] char ch2)
+	internal unsafe static bool StringNotEqualChar(ATL.CStringT* str1, [MarshalAs(UnmanagedType.U2)] char ch2)
 	{
 		int result;
 		// The result is "not equal" unless the string has length 1 and its only character is ch2.
-		if (amy((ATL.am*)str1) == 1 && anh((ATL.am*)str1, 0) == ch2)
+		if (StringGetLength((ATL.CSimpleStringT*)str1) == 1 && StringGetAt((ATL.CSimpleStringT*)str1, 0) == ch2)
 		{
 			result = 0;
 		}
@@ -1651,7 +1651,7 @@ internal partial class Module1
 		return o;
 	}
 
-	internal unsafe static void DequePushBack(std.dp* o, ATL.al* _Val)
+	internal unsafe static void DequePushBack(std.dp* o, ATL.CStringT* _Val)
 	{
 		adj((std.dq*)o, _Val);
 	}
@@ -1683,17 +1683,17 @@ internal partial class Module1
 		return o;
 	}
 
-	internal unsafe static void AllocatorConstruct(std.dk* _Alval, ATL.al* _Pdest, ATL.al* _Src)
+	internal unsafe static void AllocatorConstruct(std.dk* _Alval, ATL.CStringT* _Pdest, ATL.CStringT* _Src)
 	{
 		ConstructString(_Pdest, _Src);
 	}
 
-	internal unsafe static void AllocatorDestroy(std.dk* _Alval, ATL.al* _Pdest)
+	internal unsafe static void AllocatorDestroy(std.dk* _Alval, ATL.CStringT* _Pdest)
 	{
-		amz(_Pdest);
+		StringDestruct(_Pdest);
 	}
 
-	internal unsafe static ATL.al** UninitializedMove(ATL.al** _First, ATL.al** _Last, ATL.al** _Dest, std.du* _Al)
+	internal unsafe static ATL.CStringT** UninitializedMove(ATL.CStringT** _First, ATL.CStringT** _Last, ATL.CStringT** _Dest, std.du* _Al)
 	{
 		std._Scalar_ptr_iterator_tag tag = default(std._Scalar_ptr_iterator_tag);
 		return ScalarMove(_First, _Last, _Dest, _Al, tag);
@@ -1706,20 +1706,20 @@ internal partial class Module1
 
 	internal unsafe static void NodeValueDestroy(std.dm._Node* o)
 	{
-		amz((ATL.al*)((nint)o + 8));
+		StringDestruct((ATL.CStringT*)((nint)o + 8));
 	}
 
-	internal unsafe static ATL.al** ScalarMove(ATL.al** _First, ATL.al** _Last, ATL.al** _Dest, std.du* allocator, std._Scalar_ptr_iterator_tag tag)
+	internal unsafe static ATL.CStringT** ScalarMove(ATL.CStringT** _First, ATL.CStringT** _Last, ATL.CStringT** _Dest, std.du* allocator, std._Scalar_ptr_iterator_tag tag)
 	{
 		// The span is rounded down to whole 4-byte pointers. The return value is the end of the
 		// destination: for 3 pointers, 12 bytes are moved and Dest + 12 is returned.
 		uint byteCount = (uint)(int)((((nint)_Last - (nint)_First) >> 2) * 4);
-		return (ATL.al**)((nint)memmove(_Dest, _First, byteCount) + (int)byteCount);
+		return (ATL.CStringT**)((nint)memmove(_Dest, _First, byteCount) + (int)byteCount);
 	}
 
-	internal unsafe static void ConstructString(ATL.al* _Ptr, ATL.al* _Val)
+	internal unsafe static void ConstructString(ATL.CStringT* _Ptr, ATL.CStringT* _Val)
 	{
-		ATL.al* place = _Ptr;
+		ATL.CStringT* place = _Ptr;
 		void* memory = _Ptr;
 		bool constructed = false;
 		try
@@ -1732,7 +1732,7 @@ internal partial class Module1
 			}
 			else
 			{
-				amo(_Ptr, _Val);
+				StringConstruct(_Ptr, _Val);
 				constructed = true;
 			}
 		}
@@ -1745,14 +1745,14 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static void AllocatorConstructString(std.dk* _Alval, ATL.al* _Pdest, ATL.al* _Src)
+	internal unsafe static void AllocatorConstructString(std.dk* _Alval, ATL.CStringT* _Pdest, ATL.CStringT* _Src)
 	{
 		AllocatorConstructAt(_Alval, _Pdest, _Src);
 	}
 
-	internal unsafe static void AllocatorConstructAt(std.dk* o, ATL.al* _Ptr, ATL.al* _Val)
+	internal unsafe static void AllocatorConstructAt(std.dk* o, ATL.CStringT* _Ptr, ATL.CStringT* _Val)
 	{
-		ATL.al* place = _Ptr;
+		ATL.CStringT* place = _Ptr;
 		bool constructed = false;
 		try
 		{
@@ -1762,7 +1762,7 @@ internal partial class Module1
 			}
 			else
 			{
-				amo(_Ptr, _Val);
+				StringConstruct(_Ptr, _Val);
 				constructed = true;
 			}
 		}
@@ -2169,10 +2169,10 @@ internal partial class Module1
 		// o points inside a larger object, and the path string is read 180 bytes before it. Bit 1
 		// of the attributes is the Win32 read-only flag. An empty path is never reported as
 		// read-only.
-		ATL.am* path = (ATL.am*)((nint)o - 180);
+		ATL.CSimpleStringT* path = (ATL.CSimpleStringT*)((nint)o - 180);
 		// GetFileAttributesW returns all bits set when it fails, so a path that cannot be queried
 		// counts as read-only here.
-		if (!aor(path) && (GetFileAttributesW(amx(path)) & 1u) != 0)
+		if (!StringIsEmpty(path) && (GetFileAttributesW(StringGetString(path)) & 1u) != 0)
 		{
 			result = 1;
 		}
@@ -2333,9 +2333,9 @@ internal partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool StringEquals(ATL.al* str1, ATL.al* str2)
+	internal unsafe static bool StringEquals(ATL.CStringT* str1, ATL.CStringT* str2)
 	{
-		return apt(str1, amx((ATL.am*)str2)) == 0;
+		return StringCompare(str1, StringGetString((ATL.CSimpleStringT*)str2)) == 0;
 	}
 
 	internal unsafe static HWND__* GetSafeHwnd(CWnd* o)

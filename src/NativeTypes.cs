@@ -202,11 +202,11 @@ internal class Progress
 
 namespace ATL
 {
-	internal struct al
+	internal struct CStringT
 	{
 	}
 
-	internal struct am
+	internal struct CSimpleStringT
 	{
 	}
 

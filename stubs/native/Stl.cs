@@ -31,12 +31,12 @@ internal partial class Module1
 		*(int*)((nint)o + 16) = 0;
 	}
 
-	internal unsafe static void adj(std.dq* o, ATL.al* _Val)
+	internal unsafe static void adj(std.dq* o, ATL.CStringT* _Val)
 	{
 		int count = *(int*)((nint)o + 16);
 		IntPtr block = *(IntPtr*)((nint)o + 4);
 		block = block == IntPtr.Zero ? Marshal.AllocHGlobal(IntPtr.Size) : Marshal.ReAllocHGlobal(block, (IntPtr)((count + 1) * IntPtr.Size));
-		amo((ATL.al*)((nint)block + count * IntPtr.Size), _Val);
+		StringConstruct((ATL.CStringT*)((nint)block + count * IntPtr.Size), _Val);
 		*(IntPtr*)((nint)o + 4) = block;
 		*(int*)((nint)o + 16) = count + 1;
 	}
@@ -46,7 +46,7 @@ internal partial class Module1
 		IntPtr block = *(IntPtr*)((nint)o + 4);
 		for (int i = 0; i < *(int*)((nint)o + 16); i++)
 		{
-			amz((ATL.al*)((nint)block + i * IntPtr.Size));
+			StringDestruct((ATL.CStringT*)((nint)block + i * IntPtr.Size));
 		}
 		Marshal.FreeHGlobal(block);
 		adh(o);
