@@ -1,6 +1,5 @@
 using dSPACE.ProjectExperimentInternalLib5;
 using dSPACE.SignalEditor.ControlDeskAdapter;
-using b;
 
 internal partial struct DSCAdapterWrapper
 {
@@ -108,8 +107,8 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static DSCAdapterWrapper* zp(DSCAdapterWrapper* o)
 	{
-		ProxyRootInit((ar*)((nint)o + 4));
-		GetDelegateProxy((msclr.delegate_map.@internal.an*)o, o).Attach();
+		ProxyRootInit((ProxyRoot*)((nint)o + 4));
+		GetDelegateProxy((msclr.delegate_map.@internal.delegate_proxy_factory*)o, o).Attach();
 		return o;
 	}
 }

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using b;
 using dSPACE.Common.MessageHandler;
 using dSPACE.ProjectExperimentInternalLib5;
 using dSPACE.SignalEditor.ViewLibrary;
@@ -32,7 +31,7 @@ internal partial class Module1
 	internal unsafe static DSCSignalEditorHelper* ahz(DSCSignalEditorHelper* o)
 	{
 		DSCMessageAdapter* messageAdapter = (DSCMessageAdapter*)@new(4u);
-		HandlerRootInit((dy*)messageAdapter);
+		HandlerRootInit((HandlerRoot*)messageAdapter);
 		InitializeMessageAdapter(messageAdapter);
 		*(DSCMessageAdapter**)((nint)o + 4) = messageAdapter;
 		return o;
@@ -56,7 +55,7 @@ internal partial class Module1
 		SetDocumentItem(document, item);
 		fixed (char* path = item.FilePath)
 		{
-			SetDocumentPathName((ap*)document, path, 0);
+			SetDocumentPathName((FileDocument*)document, path, 0);
 		}
 		fixed (char* name = item.Name)
 		{
@@ -78,13 +77,13 @@ internal partial class Module1
 	{
 		(IntPtr document, IntPtr view) = editors[item];
 		editors.Remove(item);
-		ItemRootFree((ea*)((nint)document + 228));
+		ItemRootFree((ItemRoot*)((nint)document + 228));
 		documentTitles.Remove(document);
 		documentPaths.Remove(document);
 		delete((void*)document);
 		if (view != IntPtr.Zero)
 		{
-			ed* control = (ed*)((nint)view + 128);
+			ControlRoot* control = (ControlRoot*)((nint)view + 128);
 			ControlRootGet(control).Dispose();
 			ControlRootFree(control);
 			delete((void*)view);
@@ -121,7 +120,7 @@ internal partial class Module1
 		{
 			fixed (char* pathName = path)
 			{
-				SetDocumentPathName((ap*)editor.document, pathName, 0);
+				SetDocumentPathName((FileDocument*)editor.document, pathName, 0);
 			}
 		}
 	}
@@ -146,21 +145,21 @@ internal partial class Module1
 
 	internal unsafe static void aeo(DSCMessageAdapter* o, int id, bool isError)
 	{
-		HandlerRootDeref((dy*)o).ShowMessage(new DSCSignalEditorMessage(id, isError));
+		HandlerRootDeref((HandlerRoot*)o).ShowMessage(new DSCSignalEditorMessage(id, isError));
 	}
 
 	internal unsafe static void aem(DSCMessageAdapter* o, string code, string text)
 	{
-		HandlerRootDeref((dy*)o).ShowMessage(new DSCSignalEditorMessage(code, text));
+		HandlerRootDeref((HandlerRoot*)o).ShowMessage(new DSCSignalEditorMessage(code, text));
 	}
 
 	internal unsafe static void aen(DSCMessageAdapter* o, string code, string text)
 	{
-		HandlerRootDeref((dy*)o).LogMessage(new DSCSignalEditorMessage(code, text));
+		HandlerRootDeref((HandlerRoot*)o).LogMessage(new DSCSignalEditorMessage(code, text));
 	}
 
 	/// <summary>The file document's constructor.</summary>
-	internal unsafe static ap* agx(ap* o)
+	internal unsafe static FileDocument* agx(FileDocument* o)
 	{
 		aoy((CDocument*)o);
 		return o;
@@ -169,8 +168,8 @@ internal partial class Module1
 	/// <summary>The signal editor document's constructor: its item root sits 228 bytes in.</summary>
 	internal unsafe static DSCSignalEditorDocument* agm(DSCSignalEditorDocument* o)
 	{
-		agx((ap*)o);
-		ItemRootInit((ea*)((nint)o + 228));
+		agx((FileDocument*)o);
+		ItemRootInit((ItemRoot*)((nint)o + 228));
 		return o;
 	}
 
@@ -185,13 +184,13 @@ internal partial class Module1
 	}
 
 	/// <summary>Adds the document's path to the application's recent-file list.</summary>
-	internal unsafe static void ahs(ap* o)
+	internal unsafe static void ahs(FileDocument* o)
 	{
 		recentFiles.Add(documentPaths[(IntPtr)o]);
 	}
 
 	/// <summary>The base view's constructor.</summary>
-	internal unsafe static ao* ajq(ao* o)
+	internal unsafe static BaseView* ajq(BaseView* o)
 	{
 		aqa((CView*)o);
 		return o;
@@ -200,8 +199,8 @@ internal partial class Module1
 	/// <summary>The signal editor view's constructor: it hosts a new control, its root 128 bytes in.</summary>
 	internal unsafe static DSCSignalEditorView* aiy(DSCSignalEditorView* o)
 	{
-		ajq((ao*)o);
-		ControlRootInit((ed*)((nint)o + 128), new SignalDescriptionSetControl());
+		ajq((BaseView*)o);
+		ControlRootInit((ControlRoot*)((nint)o + 128), new SignalDescriptionSetControl());
 		return o;
 	}
 }

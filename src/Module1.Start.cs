@@ -1,6 +1,5 @@
 using System;
 using System.Runtime.CompilerServices;
-using b;
 
 namespace System.Runtime.CompilerServices
 {
@@ -74,7 +73,7 @@ internal partial class Module1
 	{
 		if (gp != null)
 		{
-			ar* proxyRoot = (ar*)((nint)gp + 4);
+			ProxyRoot* proxyRoot = (ProxyRoot*)((nint)gp + 4);
 			ProxyRootGet(proxyRoot).Detach();
 			ProxyRootFree(proxyRoot);
 			delete(gp);
@@ -87,7 +86,7 @@ internal partial class Module1
 				FreeEditor(item);
 			}
 			DSCMessageAdapter* messageAdapter = GetMessageAdapter(se);
-			HandlerRootFree((dy*)messageAdapter);
+			HandlerRootFree((HandlerRoot*)messageAdapter);
 			delete(messageAdapter);
 			delete(se);
 			se = null;

@@ -6,7 +6,6 @@ using System.Runtime.InteropServices;
 using System.Security;
 using System.Threading;
 using Microsoft.VisualC;
-using b;
 
 internal partial class Module1
 {
@@ -1001,9 +1000,9 @@ internal partial class Module1
 	/// The managed proxy is created on the first request and stored in a GCHandle slot 4 bytes into
 	/// o. Later calls return the same instance.
 	/// </summary>
-	internal unsafe static DSCAdapterWrapper.delegate_proxy_type GetDelegateProxy(msclr.delegate_map.@internal.an* o, DSCAdapterWrapper* pNativeTarget)
+	internal unsafe static DSCAdapterWrapper.delegate_proxy_type GetDelegateProxy(msclr.delegate_map.@internal.delegate_proxy_factory* o, DSCAdapterWrapper* pNativeTarget)
 	{
-		ar* proxyRoot = (ar*)((nint)o + 4);
+		ProxyRoot* proxyRoot = (ProxyRoot*)((nint)o + 4);
 		if (ProxyRootGet(proxyRoot) == null)
 		{
 			ProxyRootSet(proxyRoot, new DSCAdapterWrapper.delegate_proxy_type(pNativeTarget));
@@ -1013,7 +1012,7 @@ internal partial class Module1
 
 	[DebuggerStepThrough]
 	[SecuritySafeCritical]
-	internal unsafe static aq* AdapterControllerRootInit(aq* o)
+	internal unsafe static AdapterControllerRoot* AdapterControllerRootInit(AdapterControllerRoot* o)
 	{
 		// Each root slot holds a GCHandle allocated with an empty target and filled later through
 		// its Set method. Free must run exactly once per Init, and it leaves the slot zero. A Get
@@ -1025,7 +1024,7 @@ internal partial class Module1
 
 	[DebuggerStepThrough]
 	[SecurityCritical]
-	internal unsafe static void AdapterControllerRootFree(aq* o)
+	internal unsafe static void AdapterControllerRootFree(AdapterControllerRoot* o)
 	{
 		System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)(*(System.IntPtr*)o);
 		handle.Free();
@@ -1034,7 +1033,7 @@ internal partial class Module1
 
 	[DebuggerStepThrough]
 	[SecuritySafeCritical]
-	internal unsafe static ar* ProxyRootInit(ar* o)
+	internal unsafe static ProxyRoot* ProxyRootInit(ProxyRoot* o)
 	{
 		System.IntPtr handle = (System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc(null);
 		*(System.IntPtr*)o = handle;
@@ -1043,7 +1042,7 @@ internal partial class Module1
 
 	[DebuggerStepThrough]
 	[SecurityCritical]
-	internal unsafe static void ProxyRootFree(ar* o)
+	internal unsafe static void ProxyRootFree(ProxyRoot* o)
 	{
 		System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)(*(System.IntPtr*)o);
 		handle.Free();
@@ -1052,7 +1051,7 @@ internal partial class Module1
 
 	[DebuggerStepThrough]
 	[SecurityCritical]
-	internal unsafe static ar* ProxyRootSet(ar* o, DSCAdapterWrapper.delegate_proxy_type t)
+	internal unsafe static ProxyRoot* ProxyRootSet(ProxyRoot* o, DSCAdapterWrapper.delegate_proxy_type t)
 	{
 		System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)(*(System.IntPtr*)o);
 		handle.Target = t;
@@ -1060,14 +1059,14 @@ internal partial class Module1
 	}
 
 	[SecuritySafeCritical]
-	internal unsafe static DSCAdapterWrapper.delegate_proxy_type ProxyRootGet(ar* o)
+	internal unsafe static DSCAdapterWrapper.delegate_proxy_type ProxyRootGet(ProxyRoot* o)
 	{
 		System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)(*(System.IntPtr*)o);
 		return (DSCAdapterWrapper.delegate_proxy_type)handle.Target;
 	}
 
 	[SecuritySafeCritical]
-	internal unsafe static DSCAdapterWrapper.delegate_proxy_type ProxyRootDeref(ar* o)
+	internal unsafe static DSCAdapterWrapper.delegate_proxy_type ProxyRootDeref(ProxyRoot* o)
 	{
 		System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)(*(System.IntPtr*)o);
 		return (DSCAdapterWrapper.delegate_proxy_type)handle.Target;
@@ -1551,7 +1550,7 @@ internal partial class Module1
 
 	[DebuggerStepThrough]
 	[SecurityCritical]
-	internal unsafe static aq* AdapterControllerRootSet(aq* o, dSPACE.SignalEditor.ControlDeskAdapter.AdapterController t)
+	internal unsafe static AdapterControllerRoot* AdapterControllerRootSet(AdapterControllerRoot* o, dSPACE.SignalEditor.ControlDeskAdapter.AdapterController t)
 	{
 		System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)(*(System.IntPtr*)o);
 		handle.Target = t;
@@ -1559,13 +1558,13 @@ internal partial class Module1
 	}
 
 	[SecuritySafeCritical]
-	internal unsafe static dSPACE.SignalEditor.ControlDeskAdapter.AdapterController AdapterControllerRootGet(aq* o)
+	internal unsafe static dSPACE.SignalEditor.ControlDeskAdapter.AdapterController AdapterControllerRootGet(AdapterControllerRoot* o)
 	{
 		System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)(*(System.IntPtr*)o);
 		return (dSPACE.SignalEditor.ControlDeskAdapter.AdapterController)handle.Target;
 	}
 
-	internal unsafe static dj* MessageRootInit(dj* o, dSPACE.Common.MessageHandler.BaseMessage t)
+	internal unsafe static MessageRoot* MessageRootInit(MessageRoot* o, dSPACE.Common.MessageHandler.BaseMessage t)
 	{
 		// These roots are created already pointing at t, so no separate Set call is needed.
 		System.IntPtr handle = (System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc(t);
@@ -1575,7 +1574,7 @@ internal partial class Module1
 
 	[DebuggerStepThrough]
 	[SecurityCritical]
-	internal unsafe static void MessageRootFree(dj* o)
+	internal unsafe static void MessageRootFree(MessageRoot* o)
 	{
 		System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)(*(System.IntPtr*)o);
 		handle.Free();
@@ -1583,7 +1582,7 @@ internal partial class Module1
 	}
 
 	[SecuritySafeCritical]
-	internal unsafe static dSPACE.Common.MessageHandler.BaseMessage MessageRootGet(dj* o)
+	internal unsafe static dSPACE.Common.MessageHandler.BaseMessage MessageRootGet(MessageRoot* o)
 	{
 		System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)(*(System.IntPtr*)o);
 		return (dSPACE.Common.MessageHandler.BaseMessage)handle.Target;
@@ -1777,15 +1776,15 @@ internal partial class Module1
 
 	internal unsafe static void InitializeMessageAdapter(DSCMessageAdapter* o)
 	{
-		HandlerRootSet((dy*)o, new dSPACE.Common.MessageHandler.DotNetAdapter.MessageHandlerBase());
+		HandlerRootSet((HandlerRoot*)o, new dSPACE.Common.MessageHandler.DotNetAdapter.MessageHandlerBase());
 		// This must follow HandlerRootSet, because Deref needs the handler already stored in the
 		// root.
-		HandlerRootDeref((dy*)o).InitializeMessageHandler(69, 0, "SignalEditor");
+		HandlerRootDeref((HandlerRoot*)o).InitializeMessageHandler(69, 0, "SignalEditor");
 	}
 
 	[DebuggerStepThrough]
 	[SecuritySafeCritical]
-	internal unsafe static dy* HandlerRootInit(dy* o)
+	internal unsafe static HandlerRoot* HandlerRootInit(HandlerRoot* o)
 	{
 		System.IntPtr handle = (System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc(null);
 		*(System.IntPtr*)o = handle;
@@ -1794,7 +1793,7 @@ internal partial class Module1
 
 	[DebuggerStepThrough]
 	[SecurityCritical]
-	internal unsafe static void HandlerRootFree(dy* o)
+	internal unsafe static void HandlerRootFree(HandlerRoot* o)
 	{
 		System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)(*(System.IntPtr*)o);
 		handle.Free();
@@ -1803,7 +1802,7 @@ internal partial class Module1
 
 	[DebuggerStepThrough]
 	[SecurityCritical]
-	internal unsafe static dy* HandlerRootSet(dy* o, dSPACE.Common.MessageHandler.DotNetAdapter.MessageHandlerBase t)
+	internal unsafe static HandlerRoot* HandlerRootSet(HandlerRoot* o, dSPACE.Common.MessageHandler.DotNetAdapter.MessageHandlerBase t)
 	{
 		System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)(*(System.IntPtr*)o);
 		handle.Target = t;
@@ -1811,20 +1810,20 @@ internal partial class Module1
 	}
 
 	[SecuritySafeCritical]
-	internal unsafe static dSPACE.Common.MessageHandler.DotNetAdapter.MessageHandlerBase HandlerRootGet(dy* o)
+	internal unsafe static dSPACE.Common.MessageHandler.DotNetAdapter.MessageHandlerBase HandlerRootGet(HandlerRoot* o)
 	{
 		System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)(*(System.IntPtr*)o);
 		return (dSPACE.Common.MessageHandler.DotNetAdapter.MessageHandlerBase)handle.Target;
 	}
 
 	[SecuritySafeCritical]
-	internal unsafe static dSPACE.Common.MessageHandler.DotNetAdapter.MessageHandlerBase HandlerRootDeref(dy* o)
+	internal unsafe static dSPACE.Common.MessageHandler.DotNetAdapter.MessageHandlerBase HandlerRootDeref(HandlerRoot* o)
 	{
 		System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)(*(System.IntPtr*)o);
 		return (dSPACE.Common.MessageHandler.DotNetAdapter.MessageHandlerBase)handle.Target;
 	}
 
-	internal unsafe static dz* EditorMessageRootInit(dz* o, DSCSignalEditorMessage t)
+	internal unsafe static EditorMessageRoot* EditorMessageRootInit(EditorMessageRoot* o, DSCSignalEditorMessage t)
 	{
 		System.IntPtr handle = (System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc(t);
 		*(System.IntPtr*)o = handle;
@@ -1833,7 +1832,7 @@ internal partial class Module1
 
 	[DebuggerStepThrough]
 	[SecurityCritical]
-	internal unsafe static void EditorMessageRootFree(dz* o)
+	internal unsafe static void EditorMessageRootFree(EditorMessageRoot* o)
 	{
 		System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)(*(System.IntPtr*)o);
 		handle.Free();
@@ -1841,14 +1840,14 @@ internal partial class Module1
 	}
 
 	[SecuritySafeCritical]
-	internal unsafe static DSCSignalEditorMessage EditorMessageRootGet(dz* o)
+	internal unsafe static DSCSignalEditorMessage EditorMessageRootGet(EditorMessageRoot* o)
 	{
 		System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)(*(System.IntPtr*)o);
 		return (DSCSignalEditorMessage)handle.Target;
 	}
 
 	[SecuritySafeCritical]
-	internal unsafe static DSCSignalEditorMessage EditorMessageRootDeref(dz* o)
+	internal unsafe static DSCSignalEditorMessage EditorMessageRootDeref(EditorMessageRoot* o)
 	{
 		System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)(*(System.IntPtr*)o);
 		return (DSCSignalEditorMessage)handle.Target;
@@ -2002,9 +2001,9 @@ internal partial class Module1
 		// The document, view and file objects are allocated raw at their fixed sizes and
 		// constructed in place. If construction throws, the unwind helper frees the block. A null
 		// allocation returns null rather than throwing.
-		ap* memory = (ap*)@new(224u);
+		FileDocument* memory = (FileDocument*)@new(224u);
 		bool constructed = false;
-		ap* result;
+		FileDocument* result;
 		try
 		{
 			if (memory != null)
@@ -2068,12 +2067,12 @@ internal partial class Module1
 	{
 		// The navigator item root sits 228 bytes into the document. SaveModifiedAndClose reads it
 		// from the same place.
-		ItemRootSet((ea*)((nint)o + 228), Item);
+		ItemRootSet((ItemRoot*)((nint)o + 228), Item);
 	}
 
 	internal unsafe static dSPACE.ProjectExperimentInternalLib5.IDSNavigatorItem GetDocumentItem(DSCSignalEditorDocument* o)
 	{
-		return ItemRootGet((ea*)((nint)o + 228));
+		return ItemRootGet((ItemRoot*)((nint)o + 228));
 	}
 
 	internal unsafe static int SaveModifiedAndClose(DSCSignalEditorDocument* o)
@@ -2083,7 +2082,7 @@ internal partial class Module1
 		int result = apc((CDocument*)o);
 		if (result != 0)
 		{
-			CloseElementView(GetSignalEditorHelper(), ItemRootGet((ea*)((nint)o + 228)));
+			CloseElementView(GetSignalEditorHelper(), ItemRootGet((ItemRoot*)((nint)o + 228)));
 		}
 		return result;
 	}
@@ -2103,7 +2102,7 @@ internal partial class Module1
 		return result;
 	}
 
-	internal unsafe static void SetDocumentPathName(ap* o, char* pszPathName, int bAddToMRU)
+	internal unsafe static void SetDocumentPathName(FileDocument* o, char* pszPathName, int bAddToMRU)
 	{
 		// The base call is always made without adding to the recent-file list. That step runs
 		// separately through ahs when it is requested.
@@ -2114,7 +2113,7 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static void UpdateContainerEntry(ap* o)
+	internal unsafe static void UpdateContainerEntry(FileDocument* o)
 	{
 		DSCAbstractManagedFileContainer* container;
 		// o is an interior pointer. The owner address is read 176 bytes before it, and the
@@ -2134,7 +2133,7 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static void RefreshContainer(ap* o)
+	internal unsafe static void RefreshContainer(FileDocument* o)
 	{
 		DSCAbstractManagedFileContainer* container;
 		int owner = *(int*)((nint)o - 176);
@@ -2152,18 +2151,18 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static int FileDocumentQuery1(ap* o)
+	internal unsafe static int FileDocumentQuery1(FileDocument* o)
 	{
 		return 0;
 	}
 
-	internal unsafe static int FileDocumentQuery2(ap* o)
+	internal unsafe static int FileDocumentQuery2(FileDocument* o)
 	{
 		return 0;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool IsFileReadOnly(ap* o)
+	internal unsafe static bool IsFileReadOnly(FileDocument* o)
 	{
 		int result;
 		// o points inside a larger object, and the path string is read 180 bytes before it. Bit 1
@@ -2185,7 +2184,7 @@ internal partial class Module1
 
 	[DebuggerStepThrough]
 	[SecuritySafeCritical]
-	internal unsafe static ea* ItemRootInit(ea* o)
+	internal unsafe static ItemRoot* ItemRootInit(ItemRoot* o)
 	{
 		System.IntPtr handle = (System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc(null);
 		*(System.IntPtr*)o = handle;
@@ -2194,7 +2193,7 @@ internal partial class Module1
 
 	[DebuggerStepThrough]
 	[SecurityCritical]
-	internal unsafe static void ItemRootFree(ea* o)
+	internal unsafe static void ItemRootFree(ItemRoot* o)
 	{
 		System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)(*(System.IntPtr*)o);
 		handle.Free();
@@ -2203,7 +2202,7 @@ internal partial class Module1
 
 	[DebuggerStepThrough]
 	[SecurityCritical]
-	internal unsafe static ea* ItemRootSet(ea* o, dSPACE.ProjectExperimentInternalLib5.IDSNavigatorItem t)
+	internal unsafe static ItemRoot* ItemRootSet(ItemRoot* o, dSPACE.ProjectExperimentInternalLib5.IDSNavigatorItem t)
 	{
 		System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)(*(System.IntPtr*)o);
 		handle.Target = t;
@@ -2211,7 +2210,7 @@ internal partial class Module1
 	}
 
 	[SecuritySafeCritical]
-	internal unsafe static dSPACE.ProjectExperimentInternalLib5.IDSNavigatorItem ItemRootGet(ea* o)
+	internal unsafe static dSPACE.ProjectExperimentInternalLib5.IDSNavigatorItem ItemRootGet(ItemRoot* o)
 	{
 		System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)(*(System.IntPtr*)o);
 		return (dSPACE.ProjectExperimentInternalLib5.IDSNavigatorItem)handle.Target;
@@ -2354,9 +2353,9 @@ internal partial class Module1
 
 	internal unsafe static CObject* CreateBaseView()
 	{
-		ao* memory = (ao*)@new(128u);
+		BaseView* memory = (BaseView*)@new(128u);
 		bool constructed = false;
-		ao* result;
+		BaseView* result;
 		try
 		{
 			if (memory != null)
@@ -2427,7 +2426,7 @@ internal partial class Module1
 	internal unsafe static void ViewOnSize(DSCSignalEditorView* o, uint nType, int cx, int cy)
 	{
 		apx((CWnd*)(void*)o);
-		ed* control = (ed*)((nint)o + 128);
+		ControlRoot* control = (ControlRoot*)((nint)o + 128);
 		if (ControlRootGet(control) != null)
 		{
 			System.IntPtr handle = ControlRootDeref(control).Handle;
@@ -2439,7 +2438,7 @@ internal partial class Module1
 	{
 		// The hosted control handle sits 128 bytes into the view. It must already hold a control,
 		// because it is dereferenced without a check.
-		ed* control = (ed*)((nint)o + 128);
+		ControlRoot* control = (ControlRoot*)((nint)o + 128);
 		ControlRootDeref(control).SignalDescriptionSet = (HILAPI.dSPACE.Extensions.IDSSignalDescriptionSet)(object)HILAPI.dSPACE.Signal.DataController.Instance.CreateSignalDescriprionSet();
 		ControlRootDeref(control).Init();
 	}
@@ -2450,7 +2449,7 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static int ShowSignalSet(DSCSignalEditorView* o, ASAM.HILAPI.Interfaces.Common.Signal.ISignalDescriptionSet signalSet)
 	{
-		ed* control = (ed*)((nint)o + 128);
+		ControlRoot* control = (ControlRoot*)((nint)o + 128);
 		if (ControlRootGet(control) != null)
 		{
 			ControlRootDeref(control).SignalDescriptionSet = (HILAPI.dSPACE.Extensions.IDSSignalDescriptionSet)(object)signalSet;
@@ -2465,7 +2464,7 @@ internal partial class Module1
 
 	internal unsafe static int ShowSignalGenerator(DSCSignalEditorView* o, ASAM.HILAPI.Interfaces.MAPort.Stimulus.ISignalGenerator signalGen)
 	{
-		ed* control = (ed*)((nint)o + 128);
+		ControlRoot* control = (ControlRoot*)((nint)o + 128);
 		if (ControlRootGet(control) != null)
 		{
 			// A generator is displayed through the same ShowSignalDescriptionSet call as a set,
@@ -2480,37 +2479,37 @@ internal partial class Module1
 		return 0;
 	}
 
-	internal unsafe static void BaseViewOnDraw(ao* o, CDC* p)
+	internal unsafe static void BaseViewOnDraw(BaseView* o, CDC* p)
 	{
 	}
 
-	internal unsafe static void BaseViewNotify1(ao* o)
+	internal unsafe static void BaseViewNotify1(BaseView* o)
 	{
 	}
 
-	internal unsafe static void BaseViewNotify2(ao* o)
+	internal unsafe static void BaseViewNotify2(BaseView* o)
 	{
 	}
 
-	internal unsafe static void BaseViewNotify3(ao* o)
+	internal unsafe static void BaseViewNotify3(BaseView* o)
 	{
 	}
 
-	internal unsafe static char* BaseViewGetText(ao* o)
+	internal unsafe static char* BaseViewGetText(BaseView* o)
 	{
 		return null;
 	}
 
 	[DebuggerStepThrough]
 	[SecuritySafeCritical]
-	internal unsafe static ed* ControlRootInit(ed* o)
+	internal unsafe static ControlRoot* ControlRootInit(ControlRoot* o)
 	{
 		System.IntPtr handle = (System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc(null);
 		*(System.IntPtr*)o = handle;
 		return o;
 	}
 
-	internal unsafe static ed* ControlRootInit(ed* o, dSPACE.SignalEditor.ViewLibrary.SignalDescriptionSetControl t)
+	internal unsafe static ControlRoot* ControlRootInit(ControlRoot* o, dSPACE.SignalEditor.ViewLibrary.SignalDescriptionSetControl t)
 	{
 		System.IntPtr handle = (System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc(t);
 		*(System.IntPtr*)o = handle;
@@ -2519,7 +2518,7 @@ internal partial class Module1
 
 	[DebuggerStepThrough]
 	[SecurityCritical]
-	internal unsafe static void ControlRootFree(ed* o)
+	internal unsafe static void ControlRootFree(ControlRoot* o)
 	{
 		System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)(*(System.IntPtr*)o);
 		handle.Free();
@@ -2528,7 +2527,7 @@ internal partial class Module1
 
 	[DebuggerStepThrough]
 	[SecurityCritical]
-	internal unsafe static ed* ControlRootSet(ed* o, dSPACE.SignalEditor.ViewLibrary.SignalDescriptionSetControl t)
+	internal unsafe static ControlRoot* ControlRootSet(ControlRoot* o, dSPACE.SignalEditor.ViewLibrary.SignalDescriptionSetControl t)
 	{
 		System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)(*(System.IntPtr*)o);
 		handle.Target = t;
@@ -2539,7 +2538,7 @@ internal partial class Module1
 	/// This copies the control reference from another root. The two roots keep separate handles to
 	/// the same control, and each must be freed on its own.
 	/// </summary>
-	internal unsafe static ed* ControlRootSet(ed* o, ed* r)
+	internal unsafe static ControlRoot* ControlRootSet(ControlRoot* o, ControlRoot* r)
 	{
 		dSPACE.SignalEditor.ViewLibrary.SignalDescriptionSetControl target = ControlRootGet(r);
 		System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)(*(System.IntPtr*)o);
@@ -2548,14 +2547,14 @@ internal partial class Module1
 	}
 
 	[SecuritySafeCritical]
-	internal unsafe static dSPACE.SignalEditor.ViewLibrary.SignalDescriptionSetControl ControlRootGet(ed* o)
+	internal unsafe static dSPACE.SignalEditor.ViewLibrary.SignalDescriptionSetControl ControlRootGet(ControlRoot* o)
 	{
 		System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)(*(System.IntPtr*)o);
 		return (dSPACE.SignalEditor.ViewLibrary.SignalDescriptionSetControl)handle.Target;
 	}
 
 	[SecuritySafeCritical]
-	internal unsafe static dSPACE.SignalEditor.ViewLibrary.SignalDescriptionSetControl ControlRootDeref(ed* o)
+	internal unsafe static dSPACE.SignalEditor.ViewLibrary.SignalDescriptionSetControl ControlRootDeref(ControlRoot* o)
 	{
 		System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)(*(System.IntPtr*)o);
 		return (dSPACE.SignalEditor.ViewLibrary.SignalDescriptionSetControl)handle.Target;
@@ -2727,7 +2726,7 @@ internal partial class Module1
 	{
 		// The failure message is set before each step, so a ModuleLoadException names the stage
 		// that failed.
-		MessageTextRootSet((ef*)o, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
+		MessageTextRootSet((MessageTextRoot*)o, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
 		ala();
 	}
 
@@ -2735,7 +2734,7 @@ internal partial class Module1
 	[DebuggerStepThrough]
 	internal unsafe static void RegisterUnloadEvents(LanguageSupport* o)
 	{
-		MessageTextRootSet((ef*)o, "The C++ module failed to load during registration for the unload events.\n");
+		MessageTextRootSet((MessageTextRoot*)o, "The C++ module failed to load during registration for the unload events.\n");
 		// After this, DomainUnload runs when the domain unloads. It acts only once
 		// unloadRegistered has been set.
 		EventHandler handler = DomainUnload;
@@ -2816,14 +2815,14 @@ internal partial class Module1
 	[SecurityCritical]
 	internal unsafe static LanguageSupport* LanguageSupportConstruct(LanguageSupport* o)
 	{
-		MessageTextRootInit((ef*)o);
+		MessageTextRootInit((MessageTextRoot*)o);
 		return o;
 	}
 
 	[SecurityCritical]
 	internal unsafe static void LanguageSupportDestruct(LanguageSupport* o)
 	{
-		MessageTextRootFree((ef*)o);
+		MessageTextRootFree((MessageTextRoot*)o);
 	}
 
 	[DebuggerStepThrough]
@@ -2838,7 +2837,7 @@ internal partial class Module1
 		System.Runtime.CompilerServices.RuntimeHelpers.PrepareConstrainedRegions();
 		try
 		{
-			MessageTextRootSet((ef*)o, "The C++ module failed to load.\n");
+			MessageTextRootSet((MessageTextRoot*)o, "The C++ module failed to load.\n");
 			System.Runtime.CompilerServices.RuntimeHelpers.PrepareConstrainedRegions();
 			try
 			{
@@ -2859,7 +2858,7 @@ internal partial class Module1
 			{
 				Cleanup(o, innerException);
 			}
-			throw new ModuleLoadException(MessageTextRootGet((ef*)o), innerException);
+			throw new ModuleLoadException(MessageTextRootGet((MessageTextRoot*)o), innerException);
 		}
 		catch
 		{
@@ -2867,13 +2866,13 @@ internal partial class Module1
 			{
 				Cleanup(o, null);
 			}
-			throw new ModuleLoadException(MessageTextRootGet((ef*)o), null);
+			throw new ModuleLoadException(MessageTextRootGet((MessageTextRoot*)o), null);
 		}
 	}
 
 	[SecuritySafeCritical]
 	[DebuggerStepThrough]
-	internal unsafe static ef* MessageTextRootInit(ef* o)
+	internal unsafe static MessageTextRoot* MessageTextRootInit(MessageTextRoot* o)
 	{
 		System.IntPtr handle = (System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc(null);
 		*(System.IntPtr*)o = handle;
@@ -2882,7 +2881,7 @@ internal partial class Module1
 
 	[DebuggerStepThrough]
 	[SecurityCritical]
-	internal unsafe static void MessageTextRootFree(ef* o)
+	internal unsafe static void MessageTextRootFree(MessageTextRoot* o)
 	{
 		System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)(*(System.IntPtr*)o);
 		handle.Free();
@@ -2891,7 +2890,7 @@ internal partial class Module1
 
 	[DebuggerStepThrough]
 	[SecurityCritical]
-	internal unsafe static ef* MessageTextRootSet(ef* o, string t)
+	internal unsafe static MessageTextRoot* MessageTextRootSet(MessageTextRoot* o, string t)
 	{
 		System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)(*(System.IntPtr*)o);
 		handle.Target = t;
@@ -2899,7 +2898,7 @@ internal partial class Module1
 	}
 
 	[SecuritySafeCritical]
-	internal unsafe static string MessageTextRootGet(ef* o)
+	internal unsafe static string MessageTextRootGet(MessageTextRoot* o)
 	{
 		System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)(*(System.IntPtr*)o);
 		return (string)handle.Target;

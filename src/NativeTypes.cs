@@ -299,7 +299,7 @@ namespace std
 
 namespace msclr.delegate_map.@internal
 {
-	internal struct an
+	internal struct delegate_proxy_factory
 	{
 	}
 }
@@ -311,49 +311,47 @@ namespace ProjectExperimentInternalLib5
 	}
 }
 
-namespace b
+// The module's own base classes, and its gcroot slots: each slot holds one GCHandle.
+internal struct FileDocument
 {
-	internal struct ap
-	{
-	}
+}
 
-	internal struct ao
-	{
-	}
+internal struct BaseView
+{
+}
 
-	internal struct aq
-	{
-	}
+internal struct AdapterControllerRoot
+{
+}
 
-	internal struct ar
-	{
-	}
+internal struct ProxyRoot
+{
+}
 
-	internal struct dj
-	{
-	}
+internal struct MessageRoot
+{
+}
 
-	internal struct dy
-	{
-	}
+internal struct HandlerRoot
+{
+}
 
-	internal struct dz
-	{
-	}
+internal struct EditorMessageRoot
+{
+}
 
-	internal struct ea
-	{
-	}
+internal struct ItemRoot
+{
+}
 
-	internal struct ed
-	{
-	}
+internal struct ControlRoot
+{
+}
 
-	internal struct ef
-	{
-	}
+internal struct MessageTextRoot
+{
+}
 
-	internal struct dg
-	{
-	}
+internal struct dg
+{
 }

@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using System.Windows.Forms;
-using b;
 using dSPACE.Common.MessageHandler.DotNetAdapter;
 using dSPACE.SignalEditor.ControlDeskAdapter;
 using dSPACE.SignalEditor.ViewLibrary;
@@ -82,7 +81,7 @@ public unsafe class ConnectionTests
 			Module1.ShowCodedMessage(null, code, text);
 			Module1.LogCodedMessage(null, code, text);
 		}
-		MessageHandlerBase handler = Module1.HandlerRootGet((dy*)Module1.GetMessageAdapter(Module1.GetSignalEditorHelper()));
+		MessageHandlerBase handler = Module1.HandlerRootGet((HandlerRoot*)Module1.GetMessageAdapter(Module1.GetSignalEditorHelper()));
 		Assert.Equal(69, handler.ApplicationId);
 		Assert.Equal(new[] { "SignalEditor: shown error 7 ", "SignalEditor: shown info C1 shown text", "SignalEditor: logged info C1 shown text" }, handler.Lines.Skip(handler.Lines.Count - 3));
 	}

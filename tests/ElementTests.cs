@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-using b;
 using dSPACE.SignalEditor.ControlDeskAdapter;
 using dSPACE.SignalEditor.ViewLibrary;
 using Xunit;
@@ -13,7 +12,7 @@ public unsafe class ElementTests
 
 	internal static SignalDescriptionSetControl ControlOf(Item item)
 	{
-		return Module1.ControlRootGet((ed*)(Module1.editors[item].view + 128));
+		return Module1.ControlRootGet((ControlRoot*)(Module1.editors[item].view + 128));
 	}
 
 	/// <summary>Runs the import while a timer fills in the dialog's file name and presses a button.</summary>

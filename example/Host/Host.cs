@@ -11,7 +11,6 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
-using b;
 using dSPACE.ProjectExperimentInternalLib5;
 using dSPACE.SignalEditor.ControlDeskAdapter;
 using dSPACE.SignalEditor.ViewLibrary;
@@ -168,7 +167,7 @@ internal static unsafe class Host
 		case "resize":
 			IntPtr view = Module1.editors[item].view;
 			Module1.ViewOnSize((DSCSignalEditorView*)view, 0, int.Parse(w[2]), int.Parse(w[3]));
-			Control control = Module1.ControlRootGet((ed*)((nint)view + 128));
+			Control control = Module1.ControlRootGet((ControlRoot*)((nint)view + 128));
 			return "resize " + w[1] + ": control " + control.Width + "x" + control.Height;
 		case "document":
 			return Document(w[1]);

@@ -6,7 +6,6 @@ using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Threading;
-using b;
 
 /// <summary>Holds the GCHandle of the message text that a failed load reports.</summary>
 internal struct LanguageSupport
@@ -208,7 +207,7 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static void alo(LanguageSupport* o)
 	{
-		MessageTextRootSet((ef*)o, "The C++ module failed to load during vtable initialization.\n");
+		MessageTextRootSet((MessageTextRoot*)o, "The C++ module failed to load during vtable initialization.\n");
 		vtableInitProgress = Progress.State.Started;
 		_initterm_m(vtableInitializers);
 		vtableInitProgress = Progress.State.Finished;
@@ -216,7 +215,7 @@ internal partial class Module1
 		{
 			InitializeDefaultAppDomain(o);
 		}
-		MessageTextRootSet((ef*)o, "The C++ module failed to load during native initialization.\n");
+		MessageTextRootSet((MessageTextRoot*)o, "The C++ module failed to load during native initialization.\n");
 		nativeInitProgress = Progress.State.Started;
 		if (__native_startup_state == __enative_startup_state.__uninitialized)
 		{
@@ -226,13 +225,13 @@ internal partial class Module1
 			xg = true;
 		}
 		nativeInitProgress = Progress.State.Finished;
-		MessageTextRootSet((ef*)o, "The C++ module failed to load during process initialization.\n");
+		MessageTextRootSet((MessageTextRoot*)o, "The C++ module failed to load during process initialization.\n");
 		perProcessInitProgress = Progress.State.Started;
 		_initatexit_m();
 		_initterm_m(perProcessInitializers);
 		xc = true;
 		perProcessInitProgress = Progress.State.Finished;
-		MessageTextRootSet((ef*)o, "The C++ module failed to load during appdomain initialization.\n");
+		MessageTextRootSet((MessageTextRoot*)o, "The C++ module failed to load during appdomain initialization.\n");
 		perAppDomainInitProgress = Progress.State.Started;
 		_initatexit_app_domain();
 		_initterm_m(perDomainInitializers);
