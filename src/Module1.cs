@@ -846,7 +846,7 @@ internal partial class Module1
 	{
 		*(int*)o = 0;
 		*(int*)((nint)o + 4) = 0;
-		zg(o, _Right);
+		IteratorBaseAdopt(o, _Right);
 		return o;
 	}
 
@@ -1589,7 +1589,7 @@ internal partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool IteratorNotEqual(std.df* o, std.df* _Right)
+	internal unsafe static bool IteratorNotEqual(std._List_const_iterator* o, std._List_const_iterator* _Right)
 	{
 		return *(int*)o != *(int*)_Right;
 	}
@@ -1598,34 +1598,34 @@ internal partial class Module1
 	/// The list starts with a sentinel head node whose next and previous links point to itself, so
 	/// an empty list has head-&gt;next == head and a size of 0.
 	/// </summary>
-	internal unsafe static std.dl* ListConstruct(std.dl* o, std.dk* _Al)
+	internal unsafe static std.list* ListConstruct(std.list* o, std.string_allocator* _Al)
 	{
 		*(int*)((nint)o + 4) = 0;
-		std.dm._Node* head = acy(1u, 0);
-		*(std.dm._Node**)o = head;
-		*(std.dm._Node**)head = head;
-		*(std.dm._Node**)((nint)head + 4) = head;
+		std._List_nod._Node* head = NodeAllocate(1u, 0);
+		*(std._List_nod._Node**)o = head;
+		*(std._List_nod._Node**)head = head;
+		*(std._List_nod._Node**)((nint)head + 4) = head;
 		return o;
 	}
 
-	internal unsafe static void ListFreeHead(std.dl* o)
+	internal unsafe static void ListFreeHead(std.list* o)
 	{
 		delete(*(void**)o);
 	}
 
-	internal unsafe static void NodeDeallocate(std.dn* o, std.dm._Node* _Ptr, uint count)
+	internal unsafe static void NodeDeallocate(std.node_allocator* o, std._List_nod._Node* _Ptr, uint count)
 	{
 		delete(_Ptr);
 	}
 
-	internal unsafe static void NodeDestroy(std.dn* _Alval, std.dm._Node* _Pdest)
+	internal unsafe static void NodeDestroy(std.node_allocator* _Alval, std._List_nod._Node* _Pdest)
 	{
 		NodeValueDestroy(_Pdest);
 	}
 
-	internal unsafe static void DequeDestruct(std.dp* o)
+	internal unsafe static void DequeDestruct(std.deque* o)
 	{
-		adg((std.dq*)o);
+		DequeValDestruct((std._Deque_val*)o);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -1644,33 +1644,33 @@ internal partial class Module1
 		return (byte)result != 0;
 	}
 
-	internal unsafe static std.dp* DequeConstruct(std.dp* o)
+	internal unsafe static std.deque* DequeConstruct(std.deque* o)
 	{
-		adh((std.dq*)o);
+		DequeValConstruct((std._Deque_val*)o);
 		return o;
 	}
 
-	internal unsafe static void DequePushBack(std.dp* o, ATL.CStringT* _Val)
+	internal unsafe static void DequePushBack(std.deque* o, ATL.CStringT* _Val)
 	{
-		adj((std.dq*)o, _Val);
+		DequeValPushBack((std._Deque_val*)o, _Val);
 	}
 
-	internal unsafe static std.ds* DequeEnd(std.dq* o, std.ds* p)
+	internal unsafe static std._Deque_iterator* DequeEnd(std._Deque_val* o, std._Deque_iterator* p)
 	{
 		// The end offset is the sum of the two counts stored at +12 and +16.
-		DequeIteratorConstruct((std.dt*)p, (uint)(*(int*)((nint)o + 12) + *(int*)((nint)o + 16)), (std._Container_base12*)(void*)o);
+		DequeIteratorConstruct((std._Deque_const_iterator*)p, (uint)(*(int*)((nint)o + 12) + *(int*)((nint)o + 16)), (std._Container_base12*)(void*)o);
 		return p;
 	}
 
 	[SpecialName]
-	internal unsafe static std.dt* DequeIteratorConstruct(std.dt* o, std.dt* p)
+	internal unsafe static std._Deque_const_iterator* DequeIteratorConstruct(std._Deque_const_iterator* o, std._Deque_const_iterator* p)
 	{
 		IteratorBaseCopy((std._Iterator_base12*)(void*)o, (std._Iterator_base12*)(void*)p);
 		*(int*)((nint)o + 8) = *(int*)((nint)p + 8);
 		return o;
 	}
 
-	internal unsafe static std.dt* DequeIteratorConstruct(std.dt* o, uint _Off, std._Container_base12* _Pdeque)
+	internal unsafe static std._Deque_const_iterator* DequeIteratorConstruct(std._Deque_const_iterator* o, uint _Off, std._Container_base12* _Pdeque)
 	{
 		*(int*)o = 0;
 		*(int*)((nint)o + 4) = 0;
@@ -1682,33 +1682,33 @@ internal partial class Module1
 		return o;
 	}
 
-	internal unsafe static void AllocatorConstruct(std.dk* _Alval, ATL.CStringT* _Pdest, ATL.CStringT* _Src)
+	internal unsafe static void AllocatorConstruct(std.string_allocator* _Alval, ATL.CStringT* _Pdest, ATL.CStringT* _Src)
 	{
 		ConstructString(_Pdest, _Src);
 	}
 
-	internal unsafe static void AllocatorDestroy(std.dk* _Alval, ATL.CStringT* _Pdest)
+	internal unsafe static void AllocatorDestroy(std.string_allocator* _Alval, ATL.CStringT* _Pdest)
 	{
 		StringDestruct(_Pdest);
 	}
 
-	internal unsafe static ATL.CStringT** UninitializedMove(ATL.CStringT** _First, ATL.CStringT** _Last, ATL.CStringT** _Dest, std.du* _Al)
+	internal unsafe static ATL.CStringT** UninitializedMove(ATL.CStringT** _First, ATL.CStringT** _Last, ATL.CStringT** _Dest, std.pointer_allocator* _Al)
 	{
 		std._Scalar_ptr_iterator_tag tag = default(std._Scalar_ptr_iterator_tag);
 		return ScalarMove(_First, _Last, _Dest, _Al, tag);
 	}
 
-	internal unsafe static void ProxyConstruct(std.dv* _Alval, std._Container_proxy* _Pdest, std._Container_proxy* _Src)
+	internal unsafe static void ProxyConstruct(std.proxy_allocator* _Alval, std._Container_proxy* _Pdest, std._Container_proxy* _Src)
 	{
-		aee(_Alval, _Pdest, _Src);
+		ProxyConstructAt(_Alval, _Pdest, _Src);
 	}
 
-	internal unsafe static void NodeValueDestroy(std.dm._Node* o)
+	internal unsafe static void NodeValueDestroy(std._List_nod._Node* o)
 	{
 		StringDestruct((ATL.CStringT*)((nint)o + 8));
 	}
 
-	internal unsafe static ATL.CStringT** ScalarMove(ATL.CStringT** _First, ATL.CStringT** _Last, ATL.CStringT** _Dest, std.du* allocator, std._Scalar_ptr_iterator_tag tag)
+	internal unsafe static ATL.CStringT** ScalarMove(ATL.CStringT** _First, ATL.CStringT** _Last, ATL.CStringT** _Dest, std.pointer_allocator* allocator, std._Scalar_ptr_iterator_tag tag)
 	{
 		// The span is rounded down to whole 4-byte pointers. The return value is the end of the
 		// destination: for 3 pointers, 12 bytes are moved and Dest + 12 is returned.
@@ -1744,12 +1744,12 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static void AllocatorConstructString(std.dk* _Alval, ATL.CStringT* _Pdest, ATL.CStringT* _Src)
+	internal unsafe static void AllocatorConstructString(std.string_allocator* _Alval, ATL.CStringT* _Pdest, ATL.CStringT* _Src)
 	{
 		AllocatorConstructAt(_Alval, _Pdest, _Src);
 	}
 
-	internal unsafe static void AllocatorConstructAt(std.dk* o, ATL.CStringT* _Ptr, ATL.CStringT* _Val)
+	internal unsafe static void AllocatorConstructAt(std.string_allocator* o, ATL.CStringT* _Ptr, ATL.CStringT* _Val)
 	{
 		ATL.CStringT* place = _Ptr;
 		bool constructed = false;

@@ -249,50 +249,50 @@ namespace std
 	{
 	}
 
-	internal struct df
+	internal struct _List_const_iterator
 	{
 	}
 
-	internal struct dk
+	internal struct string_allocator
 	{
 	}
 
-	internal struct dl
+	internal struct list
 	{
 	}
 
-	internal struct dm
+	internal struct _List_nod
 	{
 		internal struct _Node
 		{
 		}
 	}
 
-	internal struct dn
+	internal struct node_allocator
 	{
 	}
 
-	internal struct dp
+	internal struct deque
 	{
 	}
 
-	internal struct dq
+	internal struct _Deque_val
 	{
 	}
 
-	internal struct ds
+	internal struct _Deque_iterator
 	{
 	}
 
-	internal struct dt
+	internal struct _Deque_const_iterator
 	{
 	}
 
-	internal struct du
+	internal struct pointer_allocator
 	{
 	}
 
-	internal struct dv
+	internal struct proxy_allocator
 	{
 	}
 }

@@ -7,23 +7,23 @@ using System.Runtime.InteropServices;
 internal partial class Module1
 {
 	/// <summary>Allocates count list nodes: next and previous links, then the CString value.</summary>
-	internal unsafe static std.dm._Node* acy(uint count, int hint)
+	internal unsafe static std._List_nod._Node* NodeAllocate(uint count, int hint)
 	{
-		return (std.dm._Node*)@new(count * 12u);
+		return (std._List_nod._Node*)@new(count * 12u);
 	}
 
 	/// <summary>The iterator adopts the container proxy of the right-hand iterator.</summary>
-	internal unsafe static void zg(std._Iterator_base12* o, std._Iterator_base12* _Right)
+	internal unsafe static void IteratorBaseAdopt(std._Iterator_base12* o, std._Iterator_base12* _Right)
 	{
 		*(int*)o = *(int*)_Right;
 	}
 
-	internal unsafe static void aee(std.dv* _Alval, std._Container_proxy* _Pdest, std._Container_proxy* _Src)
+	internal unsafe static void ProxyConstructAt(std.proxy_allocator* _Alval, std._Container_proxy* _Pdest, std._Container_proxy* _Src)
 	{
 		memmove(_Pdest, _Src, 8u);
 	}
 
-	internal unsafe static void adh(std.dq* o)
+	internal unsafe static void DequeValConstruct(std._Deque_val* o)
 	{
 		*(int*)o = 0;
 		*(IntPtr*)((nint)o + 4) = IntPtr.Zero;
@@ -31,7 +31,7 @@ internal partial class Module1
 		*(int*)((nint)o + 16) = 0;
 	}
 
-	internal unsafe static void adj(std.dq* o, ATL.CStringT* _Val)
+	internal unsafe static void DequeValPushBack(std._Deque_val* o, ATL.CStringT* _Val)
 	{
 		int count = *(int*)((nint)o + 16);
 		IntPtr block = *(IntPtr*)((nint)o + 4);
@@ -41,7 +41,7 @@ internal partial class Module1
 		*(int*)((nint)o + 16) = count + 1;
 	}
 
-	internal unsafe static void adg(std.dq* o)
+	internal unsafe static void DequeValDestruct(std._Deque_val* o)
 	{
 		IntPtr block = *(IntPtr*)((nint)o + 4);
 		for (int i = 0; i < *(int*)((nint)o + 16); i++)
@@ -49,6 +49,6 @@ internal partial class Module1
 			StringDestruct((ATL.CStringT*)((nint)block + i * IntPtr.Size));
 		}
 		Marshal.FreeHGlobal(block);
-		adh(o);
+		DequeValConstruct(o);
 	}
 }
