@@ -105,7 +105,7 @@ internal partial class Module1
 	/// The wrapper's constructor: its proxy, kept in the slot 4 bytes in, subscribes to the
 	/// controller's seven notifications.
 	/// </summary>
-	internal unsafe static DSCAdapterWrapper* zp(DSCAdapterWrapper* o)
+	internal unsafe static DSCAdapterWrapper* AdapterWrapperConstruct(DSCAdapterWrapper* o)
 	{
 		ProxyRootInit((ProxyRoot*)((nint)o + 4));
 		GetDelegateProxy((msclr.delegate_map.@internal.delegate_proxy_factory*)o, o).Attach();

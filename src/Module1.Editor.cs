@@ -28,7 +28,7 @@ internal partial class Module1
 	private static readonly IntPtr viewMessageMap = ZeroedBlock(IntPtr.Size);
 
 	/// <summary>The helper's constructor: its message adapter goes into the slot 4 bytes in.</summary>
-	internal unsafe static DSCSignalEditorHelper* ahz(DSCSignalEditorHelper* o)
+	internal unsafe static DSCSignalEditorHelper* SignalEditorHelperConstruct(DSCSignalEditorHelper* o)
 	{
 		DSCMessageAdapter* messageAdapter = (DSCMessageAdapter*)@new(4u);
 		HandlerRootInit((HandlerRoot*)messageAdapter);
@@ -41,7 +41,7 @@ internal partial class Module1
 	/// Returns the item's editor view, creating its document and view when the item has none
 	/// open. Returns null when either cannot be created.
 	/// </summary>
-	internal unsafe static DSCSignalEditorView* aig(DSCSignalEditorHelper* o, IDSNavigatorItem item, bool generator)
+	internal unsafe static DSCSignalEditorView* GetElementView(DSCSignalEditorHelper* o, IDSNavigatorItem item, bool generator)
 	{
 		if (editors.TryGetValue(item, out (IntPtr document, IntPtr view) editor))
 		{
@@ -90,7 +90,7 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static void aik(DSCSignalEditorHelper* o, IDSNavigatorItem item, bool modified)
+	internal unsafe static void SetEditorModified(DSCSignalEditorHelper* o, IDSNavigatorItem item, bool modified)
 	{
 		if (editors.TryGetValue(item, out (IntPtr document, IntPtr view) editor))
 		{
@@ -98,12 +98,12 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static void aid(DSCSignalEditorHelper* o, IDSNavigatorItem item, bool modified)
+	internal unsafe static void SetEditorSaveState(DSCSignalEditorHelper* o, IDSNavigatorItem item, bool modified)
 	{
-		aik(o, item, modified);
+		SetEditorModified(o, item, modified);
 	}
 
-	internal unsafe static void aim(DSCSignalEditorHelper* o, IDSNavigatorItem item, string name)
+	internal unsafe static void RenameEditor(DSCSignalEditorHelper* o, IDSNavigatorItem item, string name)
 	{
 		if (editors.TryGetValue(item, out (IntPtr document, IntPtr view) editor))
 		{
@@ -114,7 +114,7 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static void ain(DSCSignalEditorHelper* o, IDSNavigatorItem item, string path)
+	internal unsafe static void RelocateEditor(DSCSignalEditorHelper* o, IDSNavigatorItem item, string path)
 	{
 		if (editors.TryGetValue(item, out (IntPtr document, IntPtr view) editor))
 		{
@@ -129,7 +129,7 @@ internal partial class Module1
 	/// Closes the item's editor: saves it first when asked, then closes the document unmodified,
 	/// which closes the element view, and frees the editor.
 	/// </summary>
-	internal unsafe static void aic(DSCSignalEditorHelper* o, IDSNavigatorItem item, bool saveBefore)
+	internal unsafe static void CloseEditor(DSCSignalEditorHelper* o, IDSNavigatorItem item, bool saveBefore)
 	{
 		if (editors.TryGetValue(item, out (IntPtr document, IntPtr view) editor))
 		{
@@ -143,63 +143,63 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static void aeo(DSCMessageAdapter* o, int id, bool isError)
+	internal unsafe static void MessageAdapterShowMessage(DSCMessageAdapter* o, int id, bool isError)
 	{
 		HandlerRootDeref((HandlerRoot*)o).ShowMessage(new DSCSignalEditorMessage(id, isError));
 	}
 
-	internal unsafe static void aem(DSCMessageAdapter* o, string code, string text)
+	internal unsafe static void MessageAdapterShowCodedMessage(DSCMessageAdapter* o, string code, string text)
 	{
 		HandlerRootDeref((HandlerRoot*)o).ShowMessage(new DSCSignalEditorMessage(code, text));
 	}
 
-	internal unsafe static void aen(DSCMessageAdapter* o, string code, string text)
+	internal unsafe static void MessageAdapterLogCodedMessage(DSCMessageAdapter* o, string code, string text)
 	{
 		HandlerRootDeref((HandlerRoot*)o).LogMessage(new DSCSignalEditorMessage(code, text));
 	}
 
 	/// <summary>The file document's constructor.</summary>
-	internal unsafe static FileDocument* agx(FileDocument* o)
+	internal unsafe static FileDocument* FileDocumentConstruct(FileDocument* o)
 	{
 		aoy((CDocument*)o);
 		return o;
 	}
 
 	/// <summary>The signal editor document's constructor: its item root sits 228 bytes in.</summary>
-	internal unsafe static DSCSignalEditorDocument* agm(DSCSignalEditorDocument* o)
+	internal unsafe static DSCSignalEditorDocument* SignalEditorDocumentConstruct(DSCSignalEditorDocument* o)
 	{
-		agx((FileDocument*)o);
+		FileDocumentConstruct((FileDocument*)o);
 		ItemRootInit((ItemRoot*)((nint)o + 228));
 		return o;
 	}
 
-	internal unsafe static AFX_MSGMAP* agl()
+	internal unsafe static AFX_MSGMAP* GetDocumentThisMessageMap()
 	{
 		return (AFX_MSGMAP*)documentMessageMap;
 	}
 
-	internal unsafe static AFX_MSGMAP* ajc()
+	internal unsafe static AFX_MSGMAP* GetViewThisMessageMap()
 	{
 		return (AFX_MSGMAP*)viewMessageMap;
 	}
 
 	/// <summary>Adds the document's path to the application's recent-file list.</summary>
-	internal unsafe static void ahs(FileDocument* o)
+	internal unsafe static void AddToRecentFileList(FileDocument* o)
 	{
 		recentFiles.Add(documentPaths[(IntPtr)o]);
 	}
 
 	/// <summary>The base view's constructor.</summary>
-	internal unsafe static BaseView* ajq(BaseView* o)
+	internal unsafe static BaseView* BaseViewConstruct(BaseView* o)
 	{
 		aqa((CView*)o);
 		return o;
 	}
 
 	/// <summary>The signal editor view's constructor: it hosts a new control, its root 128 bytes in.</summary>
-	internal unsafe static DSCSignalEditorView* aiy(DSCSignalEditorView* o)
+	internal unsafe static DSCSignalEditorView* SignalEditorViewConstruct(DSCSignalEditorView* o)
 	{
-		ajq((BaseView*)o);
+		BaseViewConstruct((BaseView*)o);
 		ControlRootInit((ControlRoot*)((nint)o + 128), new SignalDescriptionSetControl());
 		return o;
 	}

@@ -12,9 +12,9 @@ namespace System.Runtime.CompilerServices
 
 internal partial class Module1
 {
-	internal static unsafe DSCAdapterWrapper* gp;
+	internal static unsafe DSCAdapterWrapper* adapterWrapper;
 
-	internal static unsafe DSCSignalEditorHelper* se;
+	internal static unsafe DSCSignalEditorHelper* signalEditorHelper;
 
 	private static unsafe PostDllMain* postDllMain;
 
@@ -69,27 +69,27 @@ internal partial class Module1
 	}
 
 	/// <summary>The static cleanup: frees the adapter wrapper, then the helper with its editors.</summary>
-	internal unsafe static void zb()
+	internal unsafe static void StaticCleanup()
 	{
-		if (gp != null)
+		if (adapterWrapper != null)
 		{
-			ProxyRoot* proxyRoot = (ProxyRoot*)((nint)gp + 4);
+			ProxyRoot* proxyRoot = (ProxyRoot*)((nint)adapterWrapper + 4);
 			ProxyRootGet(proxyRoot).Detach();
 			ProxyRootFree(proxyRoot);
-			delete(gp);
-			gp = null;
+			delete(adapterWrapper);
+			adapterWrapper = null;
 		}
-		if (se != null)
+		if (signalEditorHelper != null)
 		{
 			foreach (dSPACE.ProjectExperimentInternalLib5.IDSNavigatorItem item in new System.Collections.Generic.List<dSPACE.ProjectExperimentInternalLib5.IDSNavigatorItem>(editors.Keys))
 			{
 				FreeEditor(item);
 			}
-			DSCMessageAdapter* messageAdapter = GetMessageAdapter(se);
+			DSCMessageAdapter* messageAdapter = GetMessageAdapter(signalEditorHelper);
 			HandlerRootFree((HandlerRoot*)messageAdapter);
 			delete(messageAdapter);
-			delete(se);
-			se = null;
+			delete(signalEditorHelper);
+			signalEditorHelper = null;
 		}
 	}
 }

@@ -838,7 +838,7 @@ internal partial class Module1
 
 	internal unsafe static void RegisterStaticCleanup()
 	{
-		_atexit_m(&zb);
+		_atexit_m(&StaticCleanup);
 	}
 
 	[SpecialName]
@@ -906,13 +906,13 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// The wrapper is created on first use and kept in gp. If the allocation returns null, gp stays
-	/// null and the next call tries again. A throwing constructor frees the block in finally. No
-	/// lock guards the first creation.
+	/// The wrapper is created on first use and kept in adapterWrapper. If the allocation returns
+	/// null, adapterWrapper stays null and the next call tries again. A throwing constructor frees
+	/// the block in finally. No lock guards the first creation.
 	/// </summary>
 	internal unsafe static DSCAdapterWrapper* GetAdapterWrapper()
 	{
-		if (gp == null)
+		if (adapterWrapper == null)
 		{
 			DSCAdapterWrapper* memory = (DSCAdapterWrapper*)@new(8u);
 			bool constructed = false;
@@ -921,7 +921,7 @@ internal partial class Module1
 			{
 				if (memory != null)
 				{
-					wrapper = zp(memory);
+					wrapper = AdapterWrapperConstruct(memory);
 				}
 				else
 				{
@@ -936,24 +936,24 @@ internal partial class Module1
 					delete(memory);
 				}
 			}
-			gp = wrapper;
+			adapterWrapper = wrapper;
 		}
-		return gp;
+		return adapterWrapper;
 	}
 
 	internal unsafe static void OnModifiedChanged(DSCAdapterWrapper* o, dSPACE.ProjectExperimentInternalLib5.IDSNavigatorItem item, [MarshalAs(UnmanagedType.U1)] bool modified)
 	{
-		aik(GetSignalEditorHelper(), item, modified);
+		SetEditorModified(GetSignalEditorHelper(), item, modified);
 	}
 
 	internal unsafe static void OnSaveStateChanged(DSCAdapterWrapper* o, dSPACE.ProjectExperimentInternalLib5.IDSNavigatorItem item, [MarshalAs(UnmanagedType.U1)] bool modified)
 	{
-		aid(GetSignalEditorHelper(), item, modified);
+		SetEditorSaveState(GetSignalEditorHelper(), item, modified);
 	}
 
 	internal unsafe static void OnCloseRequested(DSCAdapterWrapper* o, dSPACE.ProjectExperimentInternalLib5.IDSNavigatorItem item, [MarshalAs(UnmanagedType.U1)] bool saveBefore)
 	{
-		aic(GetSignalEditorHelper(), item, saveBefore);
+		CloseEditor(GetSignalEditorHelper(), item, saveBefore);
 	}
 
 	internal unsafe static void OnOpenRequested(DSCAdapterWrapper* o, dSPACE.ProjectExperimentInternalLib5.IDSNavigatorItem item, [MarshalAs(UnmanagedType.U1)] bool modified)
@@ -967,7 +967,7 @@ internal partial class Module1
 		// forwarded, so args must hold at least 3 entries in that case.
 		if (args[0].ToString() == "Name")
 		{
-			aim(GetSignalEditorHelper(), item, args[2].ToString());
+			RenameEditor(GetSignalEditorHelper(), item, args[2].ToString());
 		}
 	}
 
@@ -979,7 +979,7 @@ internal partial class Module1
 			string text = args[0].ToString();
 			if (text != "")
 			{
-				ain(GetSignalEditorHelper(), item, text);
+				RelocateEditor(GetSignalEditorHelper(), item, text);
 			}
 		}
 	}
@@ -991,7 +991,7 @@ internal partial class Module1
 			string text = args[0].ToString();
 			if (text != "")
 			{
-				aim(GetSignalEditorHelper(), item, text);
+				RenameEditor(GetSignalEditorHelper(), item, text);
 			}
 		}
 	}
@@ -1449,19 +1449,19 @@ internal partial class Module1
 
 	internal unsafe static int ShowMessage(DSCManagedConnection* o, int messageID, [MarshalAs(UnmanagedType.U1)] bool isError)
 	{
-		aeo(GetMessageAdapter(GetSignalEditorHelper()), messageID, isError);
+		MessageAdapterShowMessage(GetMessageAdapter(GetSignalEditorHelper()), messageID, isError);
 		return 0;
 	}
 
 	internal unsafe static int ShowCodedMessage(DSCManagedConnection* o, char* messageCode, char* message)
 	{
-		aem(GetMessageAdapter(GetSignalEditorHelper()), new string(messageCode), new string(message));
+		MessageAdapterShowCodedMessage(GetMessageAdapter(GetSignalEditorHelper()), new string(messageCode), new string(message));
 		return 0;
 	}
 
 	internal unsafe static int LogCodedMessage(DSCManagedConnection* o, char* messageCode, char* message)
 	{
-		aen(GetMessageAdapter(GetSignalEditorHelper()), new string(messageCode), new string(message));
+		MessageAdapterLogCodedMessage(GetMessageAdapter(GetSignalEditorHelper()), new string(messageCode), new string(message));
 		return 0;
 	}
 
@@ -2008,7 +2008,7 @@ internal partial class Module1
 		{
 			if (memory != null)
 			{
-				result = agx(memory);
+				result = FileDocumentConstruct(memory);
 			}
 			else
 			{
@@ -2040,7 +2040,7 @@ internal partial class Module1
 		{
 			if (memory != null)
 			{
-				result = agm(memory);
+				result = SignalEditorDocumentConstruct(memory);
 			}
 			else
 			{
@@ -2060,7 +2060,7 @@ internal partial class Module1
 
 	internal unsafe static AFX_MSGMAP* GetDocumentMessageMap(DSCSignalEditorDocument* o)
 	{
-		return agl();
+		return GetDocumentThisMessageMap();
 	}
 
 	internal unsafe static void SetDocumentItem(DSCSignalEditorDocument* o, dSPACE.ProjectExperimentInternalLib5.IDSNavigatorItem Item)
@@ -2105,11 +2105,11 @@ internal partial class Module1
 	internal unsafe static void SetDocumentPathName(FileDocument* o, char* pszPathName, int bAddToMRU)
 	{
 		// The base call is always made without adding to the recent-file list. That step runs
-		// separately through ahs when it is requested.
+		// separately through AddToRecentFileList when it is requested.
 		apa((CDocument*)o, pszPathName, 0);
 		if (bAddToMRU != 0)
 		{
-			ahs(o);
+			AddToRecentFileList(o);
 		}
 	}
 
@@ -2230,9 +2230,9 @@ internal partial class Module1
 
 	internal unsafe static DSCSignalEditorHelper* GetSignalEditorHelper()
 	{
-		// This is the same lazy pattern for the helper in se: created once on first use, with a
-		// null allocation retried on the next call.
-		if (se == null)
+		// This is the same lazy pattern for the helper in signalEditorHelper: created once on first
+		// use, with a null allocation retried on the next call.
+		if (signalEditorHelper == null)
 		{
 			DSCSignalEditorHelper* memory = (DSCSignalEditorHelper*)@new(8u);
 			bool constructed = false;
@@ -2241,7 +2241,7 @@ internal partial class Module1
 			{
 				if (memory != null)
 				{
-					helper = ahz(memory);
+					helper = SignalEditorHelperConstruct(memory);
 				}
 				else
 				{
@@ -2256,9 +2256,9 @@ internal partial class Module1
 					delete(memory);
 				}
 			}
-			se = helper;
+			signalEditorHelper = helper;
 		}
-		return se;
+		return signalEditorHelper;
 	}
 
 	internal unsafe static DSCMessageAdapter* GetMessageAdapter(DSCSignalEditorHelper* o)
@@ -2284,7 +2284,7 @@ internal partial class Module1
 			{
 				// The last argument asks for the generator-flavoured view for type 39 and the
 				// plain one for type 38.
-				DSCSignalEditorView* view = aig(o, managedItem, false);
+				DSCSignalEditorView* view = GetElementView(o, managedItem, false);
 				if (view != null && ShowSignalSet(view, signalSet) != 0)
 				{
 					dSPACE.SignalEditor.ControlDeskAdapter.AdapterController.Instance.NotifyOpenCloseElement(managedItem, true);
@@ -2298,7 +2298,7 @@ internal partial class Module1
 			ASAM.HILAPI.Interfaces.MAPort.Stimulus.ISignalGenerator signalGenerator = dSPACE.SignalEditor.ControlDeskAdapter.AdapterController.Instance.OpenSignalGenerator(managedItem);
 			if (signalGenerator != null)
 			{
-				DSCSignalEditorView* view = aig(o, managedItem, true);
+				DSCSignalEditorView* view = GetElementView(o, managedItem, true);
 				if (view != null && ShowSignalGenerator(view, signalGenerator) != 0)
 				{
 					dSPACE.SignalEditor.ControlDeskAdapter.AdapterController.Instance.NotifyOpenCloseElement(managedItem, true);
@@ -2360,7 +2360,7 @@ internal partial class Module1
 		{
 			if (memory != null)
 			{
-				result = ajq(memory);
+				result = BaseViewConstruct(memory);
 			}
 			else
 			{
@@ -2392,7 +2392,7 @@ internal partial class Module1
 		{
 			if (memory != null)
 			{
-				result = aiy(memory);
+				result = SignalEditorViewConstruct(memory);
 			}
 			else
 			{
@@ -2412,7 +2412,7 @@ internal partial class Module1
 
 	internal unsafe static AFX_MSGMAP* GetViewMessageMap(DSCSignalEditorView* o)
 	{
-		return ajc();
+		return GetViewThisMessageMap();
 	}
 
 	internal unsafe static void ViewOnDraw(DSCSignalEditorView* o, CDC* pDC)

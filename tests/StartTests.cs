@@ -26,7 +26,7 @@ public unsafe class StartTests
 		Assert.Equal(Progress.State.Finished, Module1.perAppDomainInitProgress);
 		Assert.Contains("RawDllMain 1", Module1.dllMainCalls);
 		Assert.Contains("InternalDllMain 1", Module1.dllMainCalls);
-		Assert.True(Module1.gp != null);
+		Assert.True(Module1.adapterWrapper != null);
 		foreach (string notification in new[] { "ModifiedChanged", "SaveStateChanged", "CloseRequested", "OpenRequested", "PropertyChanged", "ItemRelocated", "ItemRenamed" })
 		{
 			Assert.NotNull(typeof(AdapterController).GetField(notification, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(AdapterController.Instance));

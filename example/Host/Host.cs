@@ -48,7 +48,7 @@ internal static unsafe class Host
 	private static void Main(string[] args)
 	{
 		RuntimeHelpers.RunModuleConstructor(typeof(Module1).Module.ModuleHandle);
-		AppDomain.CurrentDomain.ProcessExit += (sender, e) => Console.WriteLine("unload: " + string.Join(", ", Module1.dllMainCalls.Where(call => call.EndsWith(" 0"))) + "; helper " + (Module1.se == null ? "freed" : "kept") + ", wrapper " + (Module1.gp == null ? "freed" : "kept"));
+		AppDomain.CurrentDomain.ProcessExit += (sender, e) => Console.WriteLine("unload: " + string.Join(", ", Module1.dllMainCalls.Where(call => call.EndsWith(" 0"))) + "; helper " + (Module1.signalEditorHelper == null ? "freed" : "kept") + ", wrapper " + (Module1.adapterWrapper == null ? "freed" : "kept"));
 		TextReader input = args.Length > 0 ? new StreamReader(args[0]) : Console.In;
 		string work = Path.Combine(Path.GetTempPath(), "host-" + Process.GetCurrentProcess().Id);
 		Directory.CreateDirectory(work);
