@@ -59,7 +59,7 @@ internal partial class Module1
 		}
 		fixed (char* name = item.Name)
 		{
-			aoz((CDocument*)document, name);
+			DocumentSetTitle((CDocument*)document, name);
 		}
 		DSCSignalEditorView* view = (DSCSignalEditorView*)CreateSignalEditorView();
 		editors[item] = ((IntPtr)document, (IntPtr)view);
@@ -109,7 +109,7 @@ internal partial class Module1
 		{
 			fixed (char* title = name)
 			{
-				aoz((CDocument*)editor.document, title);
+				DocumentSetTitle((CDocument*)editor.document, title);
 			}
 		}
 	}
@@ -161,7 +161,7 @@ internal partial class Module1
 	/// <summary>The file document's constructor.</summary>
 	internal unsafe static FileDocument* FileDocumentConstruct(FileDocument* o)
 	{
-		aoy((CDocument*)o);
+		DocumentConstruct((CDocument*)o);
 		return o;
 	}
 
@@ -192,7 +192,7 @@ internal partial class Module1
 	/// <summary>The base view's constructor.</summary>
 	internal unsafe static BaseView* BaseViewConstruct(BaseView* o)
 	{
-		aqa((CView*)o);
+		ViewConstruct((CView*)o);
 		return o;
 	}
 

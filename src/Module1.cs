@@ -507,7 +507,7 @@ internal partial class Module1
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("", CallingConvention = CallingConvention.StdCall, SetLastError = true, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
-	internal unsafe static partial CWnd* aot(HWND__* p0);
+	internal unsafe static partial CWnd* WindowFromHandle(HWND__* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true, EntryPoint = "")]
@@ -527,32 +527,32 @@ internal partial class Module1
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("", CallingConvention = CallingConvention.StdCall, SetLastError = true, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
-	internal unsafe static partial CRuntimeClass* aox();
+	internal unsafe static partial CRuntimeClass* DocumentGetThisClass();
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
-	internal unsafe static partial CDocument* aoy(CDocument* p0);
+	internal unsafe static partial CDocument* DocumentConstruct(CDocument* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
-	internal unsafe static partial void aoz(CDocument* p0, char* p1);
+	internal unsafe static partial void DocumentSetTitle(CDocument* p0, char* p1);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
-	internal unsafe static partial void apa(CDocument* p0, char* p1, int p2);
+	internal unsafe static partial void DocumentSetPathName(CDocument* p0, char* p1, int p2);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
-	internal unsafe static partial int apb(CDocument* p0, char* p1);
+	internal unsafe static partial int DocumentOnOpenDocument(CDocument* p0, char* p1);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
-	internal unsafe static partial int apc(CDocument* p0);
+	internal unsafe static partial int DocumentSaveModified(CDocument* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true, EntryPoint = "")]
@@ -712,7 +712,7 @@ internal partial class Module1
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
-	internal unsafe static partial int apx(CWnd* p0);
+	internal unsafe static partial int WindowDefault(CWnd* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("", CallingConvention = CallingConvention.StdCall, SetLastError = true, EntryPoint = "")]
@@ -732,12 +732,12 @@ internal partial class Module1
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("", CallingConvention = CallingConvention.StdCall, SetLastError = true, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
-	internal unsafe static partial CRuntimeClass* apz();
+	internal unsafe static partial CRuntimeClass* ViewGetThisClass();
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
-	internal unsafe static partial CView* aqa(CView* p0);
+	internal unsafe static partial CView* ViewConstruct(CView* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true, EntryPoint = "")]
@@ -2028,7 +2028,7 @@ internal partial class Module1
 
 	internal unsafe static CRuntimeClass* GetFileDocumentBaseClass()
 	{
-		return aox();
+		return DocumentGetThisClass();
 	}
 
 	internal unsafe static CObject* CreateSignalEditorDocument()
@@ -2077,9 +2077,9 @@ internal partial class Module1
 
 	internal unsafe static int SaveModifiedAndClose(DSCSignalEditorDocument* o)
 	{
-		// The view is closed only when apc reports success. A cancelled save keeps the document
-		// and its view open.
-		int result = apc((CDocument*)o);
+		// The view is closed only when DocumentSaveModified reports success. A cancelled save keeps
+		// the document and its view open.
+		int result = DocumentSaveModified((CDocument*)o);
 		if (result != 0)
 		{
 			CloseElementView(GetSignalEditorHelper(), ItemRootGet((ItemRoot*)((nint)o + 228)));
@@ -2091,7 +2091,7 @@ internal partial class Module1
 	{
 		int result;
 		// Any nonzero result from the base open counts as success and becomes 1.
-		if (apb((CDocument*)o, lpszPathName) != 0)
+		if (DocumentOnOpenDocument((CDocument*)o, lpszPathName) != 0)
 		{
 			result = 1;
 		}
@@ -2106,7 +2106,7 @@ internal partial class Module1
 	{
 		// The base call is always made without adding to the recent-file list. That step runs
 		// separately through AddToRecentFileList when it is requested.
-		apa((CDocument*)o, pszPathName, 0);
+		DocumentSetPathName((CDocument*)o, pszPathName, 0);
 		if (bAddToMRU != 0)
 		{
 			AddToRecentFileList(o);
@@ -2225,7 +2225,7 @@ internal partial class Module1
 
 	internal unsafe static CWnd* WindowGetParent(CWnd* o)
 	{
-		return aot(GetParent(*(HWND__**)((nint)o + 32)));
+		return WindowFromHandle(GetParent(*(HWND__**)((nint)o + 32)));
 	}
 
 	internal unsafe static DSCSignalEditorHelper* GetSignalEditorHelper()
@@ -2380,7 +2380,7 @@ internal partial class Module1
 
 	internal unsafe static CRuntimeClass* GetBaseViewClass()
 	{
-		return apz();
+		return ViewGetThisClass();
 	}
 
 	internal unsafe static CObject* CreateSignalEditorView()
@@ -2425,7 +2425,7 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static void ViewOnSize(DSCSignalEditorView* o, uint nType, int cx, int cy)
 	{
-		apx((CWnd*)(void*)o);
+		WindowDefault((CWnd*)(void*)o);
 		ControlRoot* control = (ControlRoot*)((nint)o + 128);
 		if (ControlRootGet(control) != null)
 		{

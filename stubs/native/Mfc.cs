@@ -79,7 +79,7 @@ internal partial class Module1
 	}
 
 	/// <summary>CWnd::FromHandle: one CWnd block per window, its HWND at +32.</summary>
-	internal unsafe static partial CWnd* aot(HWND__* p0)
+	internal unsafe static partial CWnd* WindowFromHandle(HWND__* p0)
 	{
 		if (p0 == null)
 		{
@@ -95,52 +95,52 @@ internal partial class Module1
 	}
 
 	/// <summary>CWnd::Default: there is no default window procedure to pass the message to.</summary>
-	internal unsafe static partial int apx(CWnd* p0)
+	internal unsafe static partial int WindowDefault(CWnd* p0)
 	{
 		return 0;
 	}
 
-	internal unsafe static partial CRuntimeClass* aox()
+	internal unsafe static partial CRuntimeClass* DocumentGetThisClass()
 	{
 		return (CRuntimeClass*)documentClass;
 	}
 
-	internal unsafe static partial CRuntimeClass* apz()
+	internal unsafe static partial CRuntimeClass* ViewGetThisClass()
 	{
 		return (CRuntimeClass*)viewClass;
 	}
 
-	internal unsafe static partial CDocument* aoy(CDocument* p0)
+	internal unsafe static partial CDocument* DocumentConstruct(CDocument* p0)
 	{
 		DocumentSetModifiedFlag(p0, 0);
 		return p0;
 	}
 
-	internal unsafe static partial void aoz(CDocument* p0, char* p1)
+	internal unsafe static partial void DocumentSetTitle(CDocument* p0, char* p1)
 	{
 		documentTitles[(IntPtr)p0] = new string(p1);
 	}
 
 	/// <summary>SetPathName: keeps the path, and the title becomes the file name.</summary>
-	internal unsafe static partial void apa(CDocument* p0, char* p1, int p2)
+	internal unsafe static partial void DocumentSetPathName(CDocument* p0, char* p1, int p2)
 	{
 		string path = new string(p1);
 		documentPaths[(IntPtr)p0] = path;
 		documentTitles[(IntPtr)p0] = Path.GetFileName(path);
 	}
 
-	internal unsafe static partial int apb(CDocument* p0, char* p1)
+	internal unsafe static partial int DocumentOnOpenDocument(CDocument* p0, char* p1)
 	{
 		return File.Exists(new string(p1)) ? 1 : 0;
 	}
 
 	/// <summary>SaveModified: nobody can answer the save prompt, so only an unmodified document may close.</summary>
-	internal unsafe static partial int apc(CDocument* p0)
+	internal unsafe static partial int DocumentSaveModified(CDocument* p0)
 	{
 		return DocumentIsModified(p0) == 0 ? 1 : 0;
 	}
 
-	internal unsafe static partial CView* aqa(CView* p0)
+	internal unsafe static partial CView* ViewConstruct(CView* p0)
 	{
 		*(HWND__**)((nint)p0 + 32) = null;
 		return p0;
