@@ -2672,10 +2672,10 @@ internal partial class Module1
 	internal static bool NeedsInitialization()
 	{
 		int result;
-		// Initialization is needed when the per-domain part has not run yet (xa). It is also
-		// needed when the per-process part (xc) has not run and native startup is still
-		// uninitialized.
-		if ((akx() && !xa) || (aky() && !xc && __native_startup_state == __enative_startup_state.__uninitialized))
+		// Initialization is needed when the per-domain part has not run yet
+		// (perAppDomainInitialized). It is also needed when the per-process part
+		// (perProcessInitialized) has not run and native startup is still uninitialized.
+		if ((HasPerAppDomainInitializers() && !perAppDomainInitialized) || (HasPerProcessInitializers() && !perProcessInitialized && __native_startup_state == __enative_startup_state.__uninitialized))
 		{
 			result = 1;
 		}
@@ -2727,7 +2727,7 @@ internal partial class Module1
 		// The failure message is set before each step, so a ModuleLoadException names the stage
 		// that failed.
 		MessageTextRootSet((MessageTextRoot*)o, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
-		ala();
+		RunDefaultDomainInitializers();
 	}
 
 	[SecurityCritical]
@@ -2752,16 +2752,16 @@ internal partial class Module1
 	{
 		// The per-domain flag is cleared after the exit callbacks, so a later load in the same
 		// domain initializes again. The CRT exit and the native state reset run only if this
-		// domain started the native part (xg).
+		// domain started the native part (nativeInitializedHere).
 		_exit_callback();
-		xa = false;
-		if (xg)
+		perAppDomainInitialized = false;
+		if (nativeInitializedHere)
 		{
 			_cexit();
 			__native_startup_state = __enative_startup_state.__uninitialized;
-			xg = false;
+			nativeInitializedHere = false;
 		}
-		xc = false;
+		perProcessInitialized = false;
 		return 0;
 	}
 
@@ -2775,13 +2775,13 @@ internal partial class Module1
 		// completed.
 		if (unloadRegistered != 0 && System.Threading.Interlocked.Exchange(ref unloadHandled, 1) == 0)
 		{
-			// xd counts the domains that have initialized. The domain that brings it to zero also
-			// runs the process-wide teardown in alr.
-			bool lastDomain = System.Threading.Interlocked.Decrement(ref xd) == 0;
+			// domainCount counts the domains that have initialized. The domain that brings it to
+			// zero also runs the process-wide teardown in UninitializeDefaultDomain.
+			bool lastDomain = System.Threading.Interlocked.Decrement(ref domainCount) == 0;
 			_app_exit_callback();
 			if (lastDomain)
 			{
-				alr();
+				UninitializeDefaultDomain();
 			}
 		}
 	}
@@ -2795,11 +2795,11 @@ internal partial class Module1
 		// with the original one, so neither is lost.
 		try
 		{
-			bool lastDomain = System.Threading.Interlocked.Decrement(ref xd) == 0;
+			bool lastDomain = System.Threading.Interlocked.Decrement(ref domainCount) == 0;
 			CallAppExitCallback();
 			if (lastDomain)
 			{
-				alr();
+				UninitializeDefaultDomain();
 			}
 		}
 		catch (System.Exception nestedException)
@@ -2844,13 +2844,13 @@ internal partial class Module1
 			}
 			finally
 			{
-				System.Threading.Interlocked.Increment(ref xd);
+				System.Threading.Interlocked.Increment(ref domainCount);
 				counted = true;
 			}
-			// If alo throws, the catch blocks below roll back the domain count and rethrow as
-			// ModuleLoadException. The message is whatever text was stored last, so each stage
+			// If RunLoadStages throws, the catch blocks below roll back the domain count and rethrow
+			// as ModuleLoadException. The message is whatever text was stored last, so each stage
 			// overwrites it before it does its work.
-			alo(o);
+			RunLoadStages(o);
 		}
 		catch (System.Exception innerException)
 		{
@@ -2923,7 +2923,7 @@ internal partial class Module1
 	internal static bool IsLockInitialized()
 	{
 		int result;
-		if (ame() == null)
+		if (GetLockObject() == null)
 		{
 			result = 0;
 		}
@@ -2938,12 +2938,12 @@ internal partial class Module1
 	[SecurityCritical]
 	internal unsafe static void AddLockReference()
 	{
-		// The lock object is created on the first reference only. lockHandle is cleared before amd
-		// installs the new object, and the count restarts from 0.
+		// The lock object is created on the first reference only. lockHandle is cleared before
+		// SetLockObject installs the new object, and the count restarts from 0.
 		if (!IsLockInitialized())
 		{
 			lockHandle = null;
-			amd(new object());
+			SetLockObject(new object());
 			lockReferenceCount = 0;
 		}
 		lockReferenceCount++;
@@ -2959,7 +2959,7 @@ internal partial class Module1
 		{
 			// Enter and Exit do nothing and return false when no lock exists, so callers check the
 			// result before relying on exclusion.
-			System.Threading.Monitor.Enter(ame());
+			System.Threading.Monitor.Enter(GetLockObject());
 			result = true;
 		}
 		return result;
@@ -2973,7 +2973,7 @@ internal partial class Module1
 		bool result = false;
 		if (IsLockInitialized())
 		{
-			System.Threading.Monitor.Exit(ame());
+			System.Threading.Monitor.Exit(GetLockObject());
 			result = true;
 		}
 		return result;
@@ -2997,7 +2997,7 @@ internal partial class Module1
 		lockReferenceCount--;
 		if (lockReferenceCount == 0)
 		{
-			amf();
+			FreeLockObject();
 		}
 	}
 
@@ -3103,9 +3103,9 @@ internal partial class Module1
 			// The block holds 32 function pointer entries, matching the initial size of 32. Both
 			// begin and end start at the same encoded pointer, meaning the list is empty.
 			System.IntPtr block = System.Runtime.InteropServices.Marshal.AllocHGlobal(32 * sizeof(delegate*<void>));
-			xl = (delegate*<void>*)EncodePointer(block.ToPointer());
-			xm = xl;
-			xk = 32u;
+			__onexitbegin_m = (delegate*<void>*)EncodePointer(block.ToPointer());
+			__onexitend_m = __onexitbegin_m;
+			__exit_list_size = 32u;
 			result = 1;
 		}
 		return result;

@@ -20,8 +20,8 @@ public unsafe class StartTests
 	public void LoadRunsEveryStageAttachesMfcAndStartsTheWrapper()
 	{
 		Assert.True(Module1.isInitialized);
-		Assert.True(Module1.xc);
-		Assert.True(Module1.xa);
+		Assert.True(Module1.perProcessInitialized);
+		Assert.True(Module1.perAppDomainInitialized);
 		Assert.Equal(1, Module1.unloadRegistered);
 		Assert.Equal(Progress.State.Finished, Module1.perAppDomainInitProgress);
 		Assert.Contains("RawDllMain 1", Module1.dllMainCalls);

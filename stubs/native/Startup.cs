@@ -82,28 +82,28 @@ internal partial class Module1
 {
 	/// <summary>The per-domain initializers have run.</summary>
 	[FixedAddressValueType]
-	internal static bool xa;
+	internal static bool perAppDomainInitialized;
 
 	/// <summary>The per-process initializers have run.</summary>
 	[FixedAddressValueType]
-	internal static bool xc;
+	internal static bool perProcessInitialized;
 
 	/// <summary>The number of domains that have initialized the module.</summary>
 	[FixedAddressValueType]
-	internal static int xd;
+	internal static int domainCount;
 
 	/// <summary>This domain ran the native initialization.</summary>
 	[FixedAddressValueType]
-	internal static bool xg;
+	internal static bool nativeInitializedHere;
 
 	[FixedAddressValueType]
-	internal static uint xk;
+	internal static uint __exit_list_size;
 
 	[FixedAddressValueType]
-	internal static unsafe delegate*<void>* xl;
+	internal static unsafe delegate*<void>* __onexitbegin_m;
 
 	[FixedAddressValueType]
-	internal static unsafe delegate*<void>* xm;
+	internal static unsafe delegate*<void>* __onexitend_m;
 
 	[FixedAddressValueType]
 	internal static __enative_startup_state __native_startup_state;
@@ -117,9 +117,9 @@ internal partial class Module1
 	/// <summary>Registers func on the process exit list.</summary>
 	internal unsafe static int _atexit_m(delegate*<void> func)
 	{
-		fixed (uint* size = &xk)
-		fixed (delegate*<void>** end = &xm)
-		fixed (delegate*<void>** begin = &xl)
+		fixed (uint* size = &__exit_list_size)
+		fixed (delegate*<void>** end = &__onexitend_m)
+		fixed (delegate*<void>** begin = &__onexitbegin_m)
 		{
 			return _atexit_helper(func, size, end, begin);
 		}
@@ -127,7 +127,7 @@ internal partial class Module1
 
 	internal unsafe static void _exit_callback()
 	{
-		RunExitList(ref xl, ref xm);
+		RunExitList(ref __onexitbegin_m, ref __onexitend_m);
 	}
 
 	internal unsafe static void _app_exit_callback()
@@ -154,18 +154,18 @@ internal partial class Module1
 		Marshal.FreeHGlobal((IntPtr)begin);
 	}
 
-	internal unsafe static void amd(object lockObject)
+	internal unsafe static void SetLockObject(object lockObject)
 	{
 		lockHandle = GCHandle.ToIntPtr(GCHandle.Alloc(lockObject)).ToPointer();
 	}
 
-	internal static object ame()
+	internal static object GetLockObject()
 	{
 		ValueType handle = GetLockHandle();
 		return handle == null ? null : ((GCHandle)handle).Target;
 	}
 
-	internal unsafe static void amf()
+	internal unsafe static void FreeLockObject()
 	{
 		if (lockHandle != null)
 		{
@@ -174,22 +174,22 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static bool akx()
+	internal unsafe static bool HasPerAppDomainInitializers()
 	{
 		return perDomainInitializers.Length != 0;
 	}
 
-	internal unsafe static bool aky()
+	internal unsafe static bool HasPerProcessInitializers()
 	{
 		return perProcessInitializers.Length != 0;
 	}
 
-	internal unsafe static void ala()
+	internal unsafe static void RunDefaultDomainInitializers()
 	{
 		_initterm_m(defaultDomainInitializers);
 	}
 
-	internal unsafe static void alr()
+	internal unsafe static void UninitializeDefaultDomain()
 	{
 		UninitializeNative(null);
 	}
@@ -205,7 +205,7 @@ internal partial class Module1
 	/// <summary>
 	/// Runs the load stages in order. Each stage first stores the text that a failed load reports.
 	/// </summary>
-	internal unsafe static void alo(LanguageSupport* o)
+	internal unsafe static void RunLoadStages(LanguageSupport* o)
 	{
 		MessageTextRootSet((MessageTextRoot*)o, "The C++ module failed to load during vtable initialization.\n");
 		vtableInitProgress = Progress.State.Started;
@@ -222,20 +222,20 @@ internal partial class Module1
 			__native_startup_state = __enative_startup_state.__initializing;
 			_initterm_m(nativeInitializers);
 			__native_startup_state = __enative_startup_state.__initialized;
-			xg = true;
+			nativeInitializedHere = true;
 		}
 		nativeInitProgress = Progress.State.Finished;
 		MessageTextRootSet((MessageTextRoot*)o, "The C++ module failed to load during process initialization.\n");
 		perProcessInitProgress = Progress.State.Started;
 		_initatexit_m();
 		_initterm_m(perProcessInitializers);
-		xc = true;
+		perProcessInitialized = true;
 		perProcessInitProgress = Progress.State.Finished;
 		MessageTextRootSet((MessageTextRoot*)o, "The C++ module failed to load during appdomain initialization.\n");
 		perAppDomainInitProgress = Progress.State.Started;
 		_initatexit_app_domain();
 		_initterm_m(perDomainInitializers);
-		xa = true;
+		perAppDomainInitialized = true;
 		perAppDomainInitProgress = Progress.State.Finished;
 		RegisterUnloadEvents(o);
 		unloadRegistered = 1;
