@@ -140,7 +140,7 @@ internal partial class Module1
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
-	internal unsafe static partial void amp(void* p0);
+	internal unsafe static partial void DeleteArray(void* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("", CallingConvention = CallingConvention.StdCall, SetLastError = true, EntryPoint = "")]
@@ -344,11 +344,11 @@ internal partial class Module1
 
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal unsafe static partial sbyte* ano(char* p0);
+	internal unsafe static partial sbyte* ConvertBSTRToString(char* p0);
 
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal unsafe static partial char* anp(sbyte* p0);
+	internal unsafe static partial char* ConvertStringToBSTR(sbyte* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true, EntryPoint = "")]
@@ -491,7 +491,7 @@ internal partial class Module1
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
-	internal unsafe static partial int aop(DSCAbstractManagedFile* p0);
+	internal unsafe static partial int ManagedFileGetState(DSCAbstractManagedFile* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true, EntryPoint = "")]
@@ -587,12 +587,12 @@ internal partial class Module1
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
-	internal unsafe static partial void apg(DSCAbstractManagedFileContainer* p0, int p1);
+	internal unsafe static partial void ContainerUpdateEntry(DSCAbstractManagedFileContainer* p0, int p1);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
-	internal unsafe static partial void aph(DSCAbstractManagedFileContainer* p0);
+	internal unsafe static partial void ContainerRefresh(DSCAbstractManagedFileContainer* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true, EntryPoint = "")]
@@ -901,7 +901,7 @@ internal partial class Module1
 		sbyte* narrow = *(sbyte**)((nint)o + 4);
 		if (narrow != null)
 		{
-			amp(narrow);
+			DeleteArray(narrow);
 		}
 	}
 
@@ -1223,7 +1223,7 @@ internal partial class Module1
 	{
 		*(int*)((nint)o + 4) = 0;
 		*(int*)((nint)o + 8) = 1;
-		*(char**)o = anp(s);
+		*(char**)o = ConvertStringToBSTR(s);
 		return o;
 	}
 
@@ -1256,7 +1256,7 @@ internal partial class Module1
 		// with the wide string.
 		if (*(sbyte**)((nint)o + 4) == null)
 		{
-			*(sbyte**)((nint)o + 4) = ano(*(char**)o);
+			*(sbyte**)((nint)o + 4) = ConvertBSTRToString(*(char**)o);
 		}
 		return *(sbyte**)((nint)o + 4);
 	}
@@ -2129,7 +2129,7 @@ internal partial class Module1
 		}
 		if (container != null)
 		{
-			apg(container, aop((DSCAbstractManagedFile*)(void*)o));
+			ContainerUpdateEntry(container, ManagedFileGetState((DSCAbstractManagedFile*)(void*)o));
 		}
 	}
 
@@ -2147,7 +2147,7 @@ internal partial class Module1
 		}
 		if (container != null)
 		{
-			aph(container);
+			ContainerRefresh(container);
 		}
 	}
 

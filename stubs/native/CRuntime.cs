@@ -26,7 +26,7 @@ internal partial class Module1
 		Marshal.FreeHGlobal((IntPtr)p0);
 	}
 
-	internal unsafe static partial void amp(void* p0)
+	internal unsafe static partial void DeleteArray(void* p0)
 	{
 		Marshal.FreeHGlobal((IntPtr)p0);
 	}
@@ -54,7 +54,7 @@ internal partial class Module1
 	}
 
 	/// <summary>A narrow copy of a BSTR, allocated with new[].</summary>
-	internal unsafe static partial sbyte* ano(char* p0)
+	internal unsafe static partial sbyte* ConvertBSTRToString(char* p0)
 	{
 		if (p0 == null)
 		{
@@ -67,7 +67,7 @@ internal partial class Module1
 		return narrow;
 	}
 
-	internal unsafe static partial char* anp(sbyte* p0)
+	internal unsafe static partial char* ConvertStringToBSTR(sbyte* p0)
 	{
 		if (p0 == null)
 		{
