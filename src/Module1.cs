@@ -1641,7 +1641,7 @@ internal partial class Module1
 		{
 			result = 1;
 		}
-		return (byte)result != 0;
+		return result != 0;
 	}
 
 	internal unsafe static std.deque* DequeConstruct(std.deque* o)
@@ -1658,14 +1658,14 @@ internal partial class Module1
 	internal unsafe static std._Deque_iterator* DequeEnd(std._Deque_val* o, std._Deque_iterator* p)
 	{
 		// The end offset is the sum of the two counts stored at +12 and +16.
-		DequeIteratorConstruct((std._Deque_const_iterator*)p, (uint)(*(int*)((nint)o + 12) + *(int*)((nint)o + 16)), (std._Container_base12*)(void*)o);
+		DequeIteratorConstruct((std._Deque_const_iterator*)p, (uint)(*(int*)((nint)o + 12) + *(int*)((nint)o + 16)), (std._Container_base12*)o);
 		return p;
 	}
 
 	[SpecialName]
 	internal unsafe static std._Deque_const_iterator* DequeIteratorConstruct(std._Deque_const_iterator* o, std._Deque_const_iterator* p)
 	{
-		IteratorBaseCopy((std._Iterator_base12*)(void*)o, (std._Iterator_base12*)(void*)p);
+		IteratorBaseCopy((std._Iterator_base12*)o, (std._Iterator_base12*)p);
 		*(int*)((nint)o + 8) = *(int*)((nint)p + 8);
 		return o;
 	}
@@ -2129,7 +2129,7 @@ internal partial class Module1
 		}
 		if (container != null)
 		{
-			ContainerUpdateEntry(container, ManagedFileGetState((DSCAbstractManagedFile*)(void*)o));
+			ContainerUpdateEntry(container, ManagedFileGetState((DSCAbstractManagedFile*)o));
 		}
 	}
 
@@ -2179,7 +2179,7 @@ internal partial class Module1
 		{
 			result = 0;
 		}
-		return (byte)result != 0;
+		return result != 0;
 	}
 
 	[DebuggerStepThrough]
@@ -2425,7 +2425,7 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static void ViewOnSize(DSCSignalEditorView* o, uint nType, int cx, int cy)
 	{
-		WindowDefault((CWnd*)(void*)o);
+		WindowDefault((CWnd*)o);
 		ControlRoot* control = (ControlRoot*)((nint)o + 128);
 		if (ControlRootGet(control) != null)
 		{
@@ -2615,7 +2615,7 @@ internal partial class Module1
 		{
 			dllMainReasonSet = 1;
 		}
-		if ((byte)dllMainReasonSet == 0)
+		if (dllMainReasonSet == 0)
 		{
 			return true;
 		}
@@ -2628,14 +2628,14 @@ internal partial class Module1
 		{
 			vcclritReasonSet = 1;
 		}
-		if ((byte)vcclritReasonSet != 0)
+		if (vcclritReasonSet != 0)
 		{
 			return true;
 		}
 		int result;
 		// Managed initialization is refused only while running inside a process attach (1) or
 		// process detach (0) notification.
-		if ((byte)((__native_dllmain_reason == 1) ? 1u : 0u) == 0 && (byte)((__native_dllmain_reason == 0) ? 1u : 0u) == 0)
+		if (__native_dllmain_reason != 1 && __native_dllmain_reason != 0)
 		{
 			result = 1;
 		}
@@ -2643,7 +2643,7 @@ internal partial class Module1
 		{
 			result = 0;
 		}
-		return (byte)result != 0;
+		return result != 0;
 	}
 
 	internal static void ThrowNestedModuleLoadException(System.Exception innerException, System.Exception nestedException)
@@ -2683,7 +2683,7 @@ internal partial class Module1
 		{
 			result = 0;
 		}
-		return (byte)result != 0;
+		return result != 0;
 	}
 
 	internal static void ResetUnloadRegistered()
@@ -2912,7 +2912,7 @@ internal partial class Module1
 		if (lockHandle != null)
 		{
 			System.IntPtr handle = new System.IntPtr(lockHandle);
-			return (System.ValueType)System.Runtime.InteropServices.GCHandle.FromIntPtr(handle);
+			return System.Runtime.InteropServices.GCHandle.FromIntPtr(handle);
 		}
 		return null;
 	}
@@ -2931,7 +2931,7 @@ internal partial class Module1
 		{
 			result = 1;
 		}
-		return (byte)result != 0;
+		return result != 0;
 	}
 
 	[DebuggerStepThrough]
@@ -3010,13 +3010,12 @@ internal partial class Module1
 	[SecurityCritical]
 	internal unsafe static int _atexit_helper(delegate*<void> func, uint* __pexit_list_size, delegate*<void>** __ponexitend_e, delegate*<void>** __ponexitbegin_e)
 	{
-		bool expected = true;
 		if (func == null)
 		{
 			return -1;
 		}
 		delegate*<void> registered = null;
-		if (EnterLock() == expected)
+		if (EnterLock())
 		{
 			try
 			{
@@ -3096,9 +3095,8 @@ internal partial class Module1
 	[SecurityCritical]
 	internal unsafe static int _initatexit_m()
 	{
-		bool expected = true;
 		int result = 0;
-		if (InitializeLock() == expected)
+		if (InitializeLock())
 		{
 			// The block holds 32 function pointer entries, matching the initial size of 32. Both
 			// begin and end start at the same encoded pointer, meaning the list is empty.
@@ -3115,8 +3113,7 @@ internal partial class Module1
 	[DebuggerStepThrough]
 	internal unsafe static int _initatexit_app_domain()
 	{
-		bool expected = true;
-		if (InitializeLock() == expected)
+		if (InitializeLock())
 		{
 			System.IntPtr block = System.Runtime.InteropServices.Marshal.AllocHGlobal(32 * sizeof(delegate*<void>));
 			__onexitbegin_app_domain = (delegate*<void>*)EncodePointer(block.ToPointer());
